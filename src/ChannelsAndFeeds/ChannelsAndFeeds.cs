@@ -51,13 +51,14 @@ namespace ChannelsAndFeeds
 				
 				xmlSettings.ChannelPublishFiles  = new ChannelPublishFiles();
 				xmlSettings.ChannelPublishFiles.FeedPublishFiles = new FeedPublishFiles();
-				xmlSettings.ChannelPublishFiles.FeedPublishFiles.Items = new FeedPublishFilesItem[1];
+				xmlSettings.ChannelPublishFiles.FeedPublishFiles.Items = new FeedPublishFilesItem[0];
 				
 				xmlSettings.ChannelPublishScreen  = new ChannelPublishScreen();
 				xmlSettings.ChannelPublishScreen.FeedPublishScreen = new FeedPublishScreen();
 
 				xmlSettings.ChannelMyRss  = new ChannelMyRss();
 				xmlSettings.ChannelMyRss.FeedMyRss = new FeedMyRss();
+				xmlSettings.ChannelMyRss.FeedMyRss.Items = new ChannelItemMyRss[0];
 				
 				xmlSettings.ChannelSettings  = new ChannelSettings();
 				xmlSettings.ChannelSettings.FeedSettings = new FeedSettings();

@@ -459,7 +459,7 @@ namespace ChannelsAndFeeds
 			for ( j = 0 ; j < this.channel_Rss.Length ; j++ )
 				{
 				//Get more Rss feeds :)
-				for ( k = 0 ; k < this.channel_Rss[ j ].items.Count ; k++ )
+				for ( k = 0 ; k < this.channel_Rss[ j ].items.Length ; k++ )
 					{
 					//Multiple soures :) Yes is multiple - because you can add it to watching twice or more :)
 					bool foundItemInListViewNormalUrl = false;
@@ -583,7 +583,7 @@ namespace ChannelsAndFeeds
 			for ( j = 0 ; j < this.channel_Picture.Length ; j++ )
 				{
 				//Get more Picture feeds :)
-				for ( k = 0 ; k < this.channel_Picture[ j ].items.Count ; k++ )
+				for ( k = 0 ; k < this.channel_Picture[ j ].items.Length ; k++ )
 					{
 					//Multiple soures :) Yes is multiple - because you can add it to watching twice or more :)
 					bool foundItemInListViewNormalUrl = false;

@@ -1,0 +1,13 @@
+using System.Collections;
+
+namespace ChannelsAndFeeds
+{
+	/// <summary>
+	/// The tag-name tables that Feed_Rss builds once and every feed reads.
+	/// </summary>
+	public class globalVariables
+	{
+		public static Hashtable htDescAndC;
+		public static Hashtable htDescAndC2;
+	}
+}
