@@ -1310,7 +1310,7 @@ namespace ChannelsAndFeeds
 				}
 				else
 				{
-					if(this.treeView.SelectedNode.Parent.Nodes[1].Text.StartsWith("http://"))
+					if(this.treeView.SelectedNode.Parent.Nodes[1].Text.StartsWith("http://") || this.treeView.SelectedNode.Parent.Nodes[1].Text.StartsWith("https://"))
 					{
 						Process.Start(this.treeView.SelectedNode.Parent.Nodes[1].Text);
 					}
