@@ -203,26 +203,14 @@ namespace ChannelsAndFeeds
 			// 
 			this.numericUpDownRefresh.Anchor = System.Windows.Forms.AnchorStyles.Top;
 			this.numericUpDownRefresh.Location = new System.Drawing.Point(10, 84);
-			this.numericUpDownRefresh.Maximum = new decimal(new int[] {
-			1000000,
-			0,
-			0,
-			0});
-			this.numericUpDownRefresh.Minimum = new decimal(new int[] {
-			1,
-			0,
-			0,
-			0});
+			this.numericUpDownRefresh.Maximum = new decimal(new int[] {1000000, 0, 0, 0});
+			this.numericUpDownRefresh.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.numericUpDownRefresh.Name = "numericUpDownRefresh";
 			this.numericUpDownRefresh.ReadOnly = true;
 			this.numericUpDownRefresh.Size = new System.Drawing.Size(48, 20);
 			this.numericUpDownRefresh.TabIndex = 2;
 			this.toolTip.SetToolTip(this.numericUpDownRefresh, "Change capture time interval in seconds");
-			this.numericUpDownRefresh.Value = new decimal(new int[] {
-			60,
-			0,
-			0,
-			0});
+			this.numericUpDownRefresh.Value = new decimal(new int[] {60, 0, 0, 0});
 			this.numericUpDownRefresh.ValueChanged += new System.EventHandler(this.numericUpDownRefresh_ValueChanged);
 			// 
 			// labelPictureFormatsNormal
@@ -280,51 +268,27 @@ namespace ChannelsAndFeeds
 			// 
 			this.numericUpDownWidthNormal.Anchor = System.Windows.Forms.AnchorStyles.Top;
 			this.numericUpDownWidthNormal.Location = new System.Drawing.Point(10, 125);
-			this.numericUpDownWidthNormal.Maximum = new decimal(new int[] {
-			10000,
-			0,
-			0,
-			0});
-			this.numericUpDownWidthNormal.Minimum = new decimal(new int[] {
-			1,
-			0,
-			0,
-			0});
+			this.numericUpDownWidthNormal.Maximum = new decimal(new int[] {10000, 0, 0, 0});
+			this.numericUpDownWidthNormal.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.numericUpDownWidthNormal.Name = "numericUpDownWidthNormal";
 			this.numericUpDownWidthNormal.ReadOnly = true;
 			this.numericUpDownWidthNormal.Size = new System.Drawing.Size(48, 20);
 			this.numericUpDownWidthNormal.TabIndex = 6;
 			this.toolTip.SetToolTip(this.numericUpDownWidthNormal, "Change width of screen picture");
-			this.numericUpDownWidthNormal.Value = new decimal(new int[] {
-			800,
-			0,
-			0,
-			0});
+			this.numericUpDownWidthNormal.Value = new decimal(new int[] {800, 0, 0, 0});
 			// 
 			// numericUpDownHeightNormal
 			// 
 			this.numericUpDownHeightNormal.Anchor = System.Windows.Forms.AnchorStyles.Top;
 			this.numericUpDownHeightNormal.Location = new System.Drawing.Point(62, 125);
-			this.numericUpDownHeightNormal.Maximum = new decimal(new int[] {
-			10000,
-			0,
-			0,
-			0});
-			this.numericUpDownHeightNormal.Minimum = new decimal(new int[] {
-			1,
-			0,
-			0,
-			0});
+			this.numericUpDownHeightNormal.Maximum = new decimal(new int[] {10000, 0, 0, 0});
+			this.numericUpDownHeightNormal.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.numericUpDownHeightNormal.Name = "numericUpDownHeightNormal";
 			this.numericUpDownHeightNormal.ReadOnly = true;
 			this.numericUpDownHeightNormal.Size = new System.Drawing.Size(48, 20);
 			this.numericUpDownHeightNormal.TabIndex = 8;
 			this.toolTip.SetToolTip(this.numericUpDownHeightNormal, "Change height of screen picture");
-			this.numericUpDownHeightNormal.Value = new decimal(new int[] {
-			600,
-			0,
-			0,
-			0});
+			this.numericUpDownHeightNormal.Value = new decimal(new int[] {600, 0, 0, 0});
 			// 
 			// buttonShowLastCapturedScreen
 			// 
@@ -460,11 +424,7 @@ namespace ChannelsAndFeeds
 			this.numericUpDownQualityLevelMobile.Size = new System.Drawing.Size(48, 20);
 			this.numericUpDownQualityLevelMobile.TabIndex = 4;
 			this.toolTip.SetToolTip(this.numericUpDownQualityLevelMobile, "Choose Jpg compression level of mobile picture");
-			this.numericUpDownQualityLevelMobile.Value = new decimal(new int[] {
-			100,
-			0,
-			0,
-			0});
+			this.numericUpDownQualityLevelMobile.Value = new decimal(new int[] {100, 0, 0, 0});
 			// 
 			// labelWidthMobile
 			// 
@@ -490,51 +450,27 @@ namespace ChannelsAndFeeds
 			// 
 			this.numericUpDownWidthMobile.Anchor = System.Windows.Forms.AnchorStyles.Top;
 			this.numericUpDownWidthMobile.Location = new System.Drawing.Point(10, 125);
-			this.numericUpDownWidthMobile.Maximum = new decimal(new int[] {
-			1000,
-			0,
-			0,
-			0});
-			this.numericUpDownWidthMobile.Minimum = new decimal(new int[] {
-			1,
-			0,
-			0,
-			0});
+			this.numericUpDownWidthMobile.Maximum = new decimal(new int[] {1000, 0, 0, 0});
+			this.numericUpDownWidthMobile.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.numericUpDownWidthMobile.Name = "numericUpDownWidthMobile";
 			this.numericUpDownWidthMobile.ReadOnly = true;
 			this.numericUpDownWidthMobile.Size = new System.Drawing.Size(48, 20);
 			this.numericUpDownWidthMobile.TabIndex = 6;
 			this.toolTip.SetToolTip(this.numericUpDownWidthMobile, "Change width of mobile picture");
-			this.numericUpDownWidthMobile.Value = new decimal(new int[] {
-			100,
-			0,
-			0,
-			0});
+			this.numericUpDownWidthMobile.Value = new decimal(new int[] {100, 0, 0, 0});
 			// 
 			// numericUpDownHeightMobile
 			// 
 			this.numericUpDownHeightMobile.Anchor = System.Windows.Forms.AnchorStyles.Top;
 			this.numericUpDownHeightMobile.Location = new System.Drawing.Point(62, 125);
-			this.numericUpDownHeightMobile.Maximum = new decimal(new int[] {
-			1000,
-			0,
-			0,
-			0});
-			this.numericUpDownHeightMobile.Minimum = new decimal(new int[] {
-			1,
-			0,
-			0,
-			0});
+			this.numericUpDownHeightMobile.Maximum = new decimal(new int[] {1000, 0, 0, 0});
+			this.numericUpDownHeightMobile.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.numericUpDownHeightMobile.Name = "numericUpDownHeightMobile";
 			this.numericUpDownHeightMobile.ReadOnly = true;
 			this.numericUpDownHeightMobile.Size = new System.Drawing.Size(48, 20);
 			this.numericUpDownHeightMobile.TabIndex = 8;
 			this.toolTip.SetToolTip(this.numericUpDownHeightMobile, "Change height of mobile picture");
-			this.numericUpDownHeightMobile.Value = new decimal(new int[] {
-			80,
-			0,
-			0,
-			0});
+			this.numericUpDownHeightMobile.Value = new decimal(new int[] {80, 0, 0, 0});
 			// 
 			// textBoxUrlMobile
 			// 
