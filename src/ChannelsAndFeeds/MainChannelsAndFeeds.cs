@@ -14,8 +14,8 @@ namespace ChannelsAndFeeds
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.TabControl tabControl;
 		private ImageList imageList;
-		private Channel_Rss[] channel_Rss;
-		private Channel_Picture[] channel_Picture;
+		public Channel_Rss[] channel_Rss;
+		public Channel_Picture[] channel_Picture;
 		private Channel_PublishRss channel_PublishRss;
 		private Channel_PublishPicture channel_PublishPicture;
 		private Channel_PublishFiles channel_PublishFiles;
