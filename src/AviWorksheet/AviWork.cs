@@ -233,7 +233,7 @@ namespace AviWorksheet
 		{
 			// Opens a temporary one-stream file only so the compressor dialog has a stream to
 			// configure. The file is deleted afterwards and only the chosen options are returned.
-			string tmp = "c:\\_temp_123454321ff43211.avi";
+			string tmp = Path.Combine(Path.GetTempPath(), "_temp_123454321ff43211.avi");
 			int err = 0;
 			int aviFile = 0;
 			IntPtr aviStream = IntPtr.Zero;
@@ -517,14 +517,14 @@ namespace AviWorksheet
 			int count = AviInstruments.AVIStreamStart(this.aviStream_old.ToInt32());
 			// The return value is a pointer to a packed DIB (header then pixels), or 0 on failure.
 			// It is read as memory through err.
-			int err = AviInstruments.AVIStreamGetFrame(this.getFrameObject_old, (count + position));
+			IntPtr err = AviInstruments.AVIStreamGetFrame(this.getFrameObject_old, (count + position));
 			AviInstruments.BITMAPINFOHEADER hdr = default(AviInstruments.BITMAPINFOHEADER);
-			hdr = ((AviInstruments.BITMAPINFOHEADER)(Marshal.PtrToStructure(new IntPtr(err), hdr.GetType())));
+			hdr = ((AviInstruments.BITMAPINFOHEADER)(Marshal.PtrToStructure(err, hdr.GetType())));
 			if ((hdr.biSizeImage < 1)) {
 				throw new Exception("Exception in VideoStreamGetFrame");
 			}
 			byte[] rgb;
-			int pos = (err + Marshal.SizeOf(hdr));
+			long pos = (err.ToInt64() + Marshal.SizeOf(hdr));
 			if ((hdr.biBitCount < 16)) {
 				// Below 16 bpp a palette follows the header, so PALETTE_SIZE extra bytes are
 				// copied along with the pixels.
@@ -540,7 +540,7 @@ namespace AviWorksheet
 			byte[] infoheader = new byte[Marshal.SizeOf(hdr)];
 			IntPtr ip = Marshal.AllocHGlobal(infoheader.Length);
 			Marshal.StructureToPtr(hdr, ip, false);
-			pos = ip.ToInt32();
+			pos = ip.ToInt64();
 			for (int i = 0; (i < infoheader.Length); i++) {
 				infoheader[i] = (byte)Marshal.ReadByte(new IntPtr(pos));
 				pos++;
@@ -569,6 +569,11 @@ namespace AviWorksheet
 				selectedFrame.Dispose();
 			}
 			selectedFrame = ((Bitmap)(System.Drawing.Image.FromStream(bw.BaseStream)));
+			// libgdiplus reads a .bmp at 0 dpi, where ResizeSelectedFrame's SetResolution fails;
+			// GDI+ on Windows reads these frames at 96 dpi.
+			if ((selectedFrame.HorizontalResolution == 0)) {
+				selectedFrame.SetResolution(96, 96);
+			}
 			bw.Close();
 		}
 

@@ -769,8 +769,13 @@ namespace ChannelsAndFeeds {
                     scaleImage.Dispose();
                     scaleImage = null;
                 }
+                // libgdiplus reads a picture that gives no resolution at 0 dpi, where GDI+ reads
+                // 96, and ResizeNewImage's SetResolution refuses 0.
+                if (tempImage.HorizontalResolution == 0) {
+                    ((Bitmap)tempImage).SetResolution(96, 96);
+                }
                 scaleImage = (Image)tempImage.Clone();
-                scaleImage.Save(getPaths.installedDirectory + "\\WebServer\\" + ((this.textBoxUrl.Text.Remove(0, this.textBoxUrl.Text.LastIndexOf("/"))).Trim('/','.')));
+                scaleImage.Save(getPaths.installedDirectory + "WebServer" + Path.DirectorySeparatorChar + ((this.textBoxUrl.Text.Remove(0, this.textBoxUrl.Text.LastIndexOf("/"))).Trim('/','.')));
                 buttonPictureBoxOriginalSize.Text = "Original Size - " + tempImage.Width + "x" + tempImage.Height;
                 // When the download already matches the box size, no resampling is done. The box
                 // and imageSave each get their own clone, so disposing one never invalidates the
@@ -1003,6 +1008,9 @@ namespace ChannelsAndFeeds {
         /// picture has been scaled.
         /// </summary>
         private void SaveNewImage() {
+            // libgdiplus opens the file itself, past MONO_IOMAP: the folder gets this system's
+            // separators.
+            string saveInPicturesPath = this.saveInPicturesPath.Replace('\\', Path.DirectorySeparatorChar);
             if(imageSave != null) {
                 // The saved file is a thumbnail of the displayed image at the width and height
                 // controls. The switch follows the list order, where index 0 is "No" and 1 to 9
