@@ -182,10 +182,32 @@ namespace AviWorksheet
 		public static extern int AVIMakeCompressedStream(out IntPtr ppsCompressed, IntPtr aviStream, ref AVICOMPRESSOPTIONS ao, int dummy);
 
 		[DllImport("avifil32.dll")]
-		public static extern bool AVISaveOptions(IntPtr hwnd, int uiFlags, int nStreams, ref IntPtr ppavi, ref AVICOMPRESSOPTIONS_CLASS plpOptions);
+		static extern bool AVISaveOptions(IntPtr hwnd, int uiFlags, int nStreams, ref IntPtr ppavi, ref IntPtr plpOptions);
 
 		[DllImport("avifil32.dll")]
-		public static extern int AVISaveOptionsFree(int nStreams, ref AVICOMPRESSOPTIONS_CLASS plpOptions);
+		static extern int AVISaveOptionsFree(int nStreams, ref IntPtr plpOptions);
+
+		// Mono 6.8 passes a blittable class by ref as neither a pointer to a pointer to its fields
+		// nor unharmed, so these two take the options through a copy in unmanaged memory.
+		public static bool AVISaveOptions(IntPtr hwnd, int uiFlags, int nStreams, ref IntPtr ppavi, ref AVICOMPRESSOPTIONS_CLASS plpOptions)
+		{
+			IntPtr options = Marshal.AllocHGlobal(Marshal.SizeOf(plpOptions));
+			Marshal.StructureToPtr(plpOptions, options, false);
+			bool result = AVISaveOptions(hwnd, uiFlags, nStreams, ref ppavi, ref options);
+			Marshal.PtrToStructure(options, plpOptions);
+			Marshal.FreeHGlobal(options);
+			return result;
+		}
+
+		public static int AVISaveOptionsFree(int nStreams, ref AVICOMPRESSOPTIONS_CLASS plpOptions)
+		{
+			IntPtr options = Marshal.AllocHGlobal(Marshal.SizeOf(plpOptions));
+			Marshal.StructureToPtr(plpOptions, options, false);
+			int result = AVISaveOptionsFree(nStreams, ref options);
+			Marshal.PtrToStructure(options, plpOptions);
+			Marshal.FreeHGlobal(options);
+			return result;
+		}
 
 		[DllImport("winmm.dll")]
 		public static extern int mmioStringToFOURCC(string sz, int uFlags);

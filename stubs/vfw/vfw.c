@@ -2,7 +2,7 @@
    Windows and not on this machine: only the functions src/AviWorksheet/AviWork.cs calls, with the
    types of its declarations (AviInstruments.cs). It writes uncompressed DIB AVI files (RIFF AVI
    with hdrl, strl/strh/strf, movi and idx1) and reads back the first video stream of an AVI.
-   There is no compressor here: AVISaveOptions answers "Full Frames (Uncompressed)" and
+   There is no compressor here: AVISaveOptions answers with none chosen and
    AVIMakeCompressedStream hands frames on unchanged. Files, streams and frame readers are small
    integer handles, since AviWork keeps them in int. Paths are read as Windows reads them
    ('\' is a separator), as Mono does with MONO_IOMAP. The build makes libavifil32.so and
@@ -379,16 +379,12 @@ int AVIStreamGetFrameClose(int reader)
 	return AVIStreamRelease(reader);
 }
 
-/* The dialog of Windows lists the compressors; here there are none, and the answer is its
-   "Full Frames (Uncompressed)". */
+/* The dialog of Windows lets the user pick one of the installed compressors. There are none here,
+   so the answer is no compressor (fccHandler 0): full frames. */
 int AVISaveOptions(void *window, int flags, int n, intptr_t *streams, AVICOMPRESSOPTIONS **options)
 {
-	for (int i = 0; i < n; i++) {
-		AviFile *a = stream_of(streams[i]);
-		memset(options[i], 0, sizeof(AVICOMPRESSOPTIONS));
-		options[i]->fccType = a ? a->info.fccType : 0;
-		options[i]->fccHandler = FOURCC("DIB ");
-	}
+	for (int i = 0; i < n; i++)
+		options[i]->fccHandler = 0;
 	return 1;
 }
 

@@ -114,11 +114,12 @@ namespace ChannelsAndFeeds.Tests
 		public void AviWorkAppendsFramesThatAnotherReaderFinds()
 		{
 			string avi = Path.Combine(NewFolder(), "cam.avi");
-			foreach (Color color in new[] { Color.Red, Color.Blue })
-			{
-				Bitmap frame = Filled(40, 30, color);
-				new AviWork(avi, ref frame, 40, 30, 5, false, false);
-			}
+			Bitmap red = Filled(40, 30, Color.Red), blue = Filled(40, 30, Color.Blue);
+			new AviWork(avi, ref red, 40, 30, 5, false, false);
+			// The second frame goes through the compressor choice ("3.Choose New One").
+			AviInstruments.AVICOMPRESSOPTIONS options = default(AviInstruments.AVICOMPRESSOPTIONS);
+			new AviWork(ref options);
+			new AviWork(avi, ref blue, 40, 30, 5, true, false, ref options);
 			string figures = "";
 			new AviWork(avi, ref figures);
 			Assert.Equal("Width: 40\r\nHeight: 30\r\nFrame Rate: 5\r\nFrame Size: 3600\r\nBits Per Pixel: 24\r\nCount of Frames: 2", figures);
