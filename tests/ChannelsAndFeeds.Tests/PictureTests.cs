@@ -17,15 +17,6 @@ namespace ChannelsAndFeeds.Tests
 	{
 		// xunit runs shadow copies of the assemblies, and Mono looks for native libraries beside
 		// them: the Video for Windows replacement that the build put in the bin is copied there.
-		static PictureTests()
-		{
-			string bin = Path.GetDirectoryName(new Uri(typeof(AviWork).Assembly.CodeBase).LocalPath);
-			string shadow = Path.GetDirectoryName(typeof(AviWork).Assembly.Location);
-			if (bin != shadow)
-				foreach (string library in new[] { "libavifil32.so", "libwinmm.so" })
-					File.Copy(Path.Combine(bin, library), Path.Combine(shadow, library), true);
-		}
-
 		static byte[] Jpeg(int width, int height)
 		{
 			using (Bitmap bitmap = Filled(width, height, Color.Green))
