@@ -134,7 +134,7 @@ namespace ChannelsAndFeeds
                             feedPublishFiles.Items[index].Source,
                             feedPublishFiles.Items[index].Price,
                             feedPublishFiles.Items[index].Description,
-                            (int)index);
+                            (int)indexListViewNormalItems);
 
                         indexListViewNormalItems++;
                     }

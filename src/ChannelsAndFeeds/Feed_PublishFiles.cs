@@ -770,6 +770,7 @@ namespace ChannelsAndFeeds
 		/// </summary>
 		private void listViewNormal_AddNewItemInListViewNormal(string fullPath)
 		{
+			fullPath = fullPath.Replace('\\', Path.DirectorySeparatorChar);
 			try
 			{
 				System.IO.FileInfo getFileInfo = new System.IO.FileInfo(fullPath);
@@ -1319,7 +1320,7 @@ namespace ChannelsAndFeeds
 						// file, and the HTML refers to that name. If no icon could be made,
 						// imageIcon is null here and the whole page write drops into the outer
 						// catch.
-						imageIcon.Save(getPaths.installedDirectory + "\\WebServer\\" + imageFromDB + ".jpg", ImageFormat.Jpeg);
+						imageIcon.Save((getPaths.installedDirectory + "\\WebServer\\" + imageFromDB + ".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
 						imageIcon.Dispose();
 						imageIcon= null;
 						string linkText = EncodeText(imageFromDB);
@@ -1696,6 +1697,8 @@ namespace ChannelsAndFeeds
 
 		private void checkBoxEnableDisableNormal_CheckedChanged_Threading()
 		{
+			// The lists and boxes belong to the window's thread: once it exists, the work runs there.
+			if (this.InvokeRequired) { this.Invoke(new ThreadStart(checkBoxEnableDisableNormal_CheckedChanged_Threading)); return; }
 			listViewNormal_CreateAddRemoveModifyItems();
 			// enabling control
 			checkBoxEnableDisableMobile.Enabled = true;
@@ -1769,6 +1772,7 @@ namespace ChannelsAndFeeds
 
 		private void buttonSelectFilesForShare_Click_Threading()
 		{
+			if (this.InvokeRequired) { this.Invoke(new ThreadStart(buttonSelectFilesForShare_Click_Threading)); return; }
 			bool isItemAlreadyInItems;
 			string tempFile1, tempFile2;
 			Image imageIcon;
@@ -2053,7 +2057,7 @@ namespace ChannelsAndFeeds
 					isFileAnImage = false;
 					try
 					{
-						Image originalImage = Image.FromFile(getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text);
+						Image originalImage = Image.FromFile((getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text).Replace('\\', Path.DirectorySeparatorChar));
 						// The thumbnail is taken before the source image is disposed and the file
 						// is deleted. Image.FromFile keeps the file locked until disposal, and the
 						// delete needs that lock released.
@@ -2095,7 +2099,7 @@ namespace ChannelsAndFeeds
 					{
 						try
 						{
-							imageIcon.Save(getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text, ImageFormat.Jpeg);
+							imageIcon.Save((getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text).Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
 						}
 						catch{}
 					}
@@ -2163,6 +2167,7 @@ namespace ChannelsAndFeeds
 		// mobile feed
 		private void listViewMobile_AddNewItemInListViewMobile(string fullPath, string price, string description)
 		{
+			fullPath = fullPath.Replace('\\', Path.DirectorySeparatorChar);
 			string theSize = "";
 			Image mobileImage = null;
 			try
@@ -2492,6 +2497,7 @@ namespace ChannelsAndFeeds
 
 		private void checkBoxEnableDisableMobile_CheckedChanged_Threading()
 		{
+			if (this.InvokeRequired) { this.Invoke(new ThreadStart(checkBoxEnableDisableMobile_CheckedChanged_Threading)); return; }
 			listViewMobile_CreateAddRemoveModifyItems();
 
 			// detect size of Files.wml
@@ -2605,7 +2611,7 @@ namespace ChannelsAndFeeds
 					switch (this.comboBoxPictureFormatsMobile.SelectedIndex+1)
 					{
 						case 1:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".bmp", ImageFormat.Bmp);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".bmp").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Bmp);
 							// A new row is added to both lists only when no mobile row already has
 							// the same name, type, byte size and dimensions. Otherwise the file on
 							// disk is simply overwritten.
@@ -2626,7 +2632,7 @@ namespace ChannelsAndFeeds
 							}
 							break;
 						case 2:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".emf", ImageFormat.Emf);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".emf").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Emf);
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".emf",
 								fileName, 
@@ -2644,7 +2650,7 @@ namespace ChannelsAndFeeds
 							}
 							break;
 						case 3:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".exif", ImageFormat.Exif);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".exif").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Exif);
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".exif",
 								fileName, 
@@ -2662,7 +2668,7 @@ namespace ChannelsAndFeeds
 							}
 							break;
 						case 4:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".gif", ImageFormat.Gif);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".gif").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Gif);
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".gif",
 								fileName, 
@@ -2680,7 +2686,7 @@ namespace ChannelsAndFeeds
 							}
 							break;
 						case 5:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".ico", ImageFormat.Icon);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".ico").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Icon);
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".ico",
 								fileName, 
@@ -2702,7 +2708,7 @@ namespace ChannelsAndFeeds
 							EncoderParameters imageEncoderParameters = new EncoderParameters(1);
 							// The JPEG quality comes from the spin box, from 0 to 100.
 							imageEncoderParameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)numericUpDownQualityLevelMobile.Value);
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".jpg", imageCodecInfo, imageEncoderParameters);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".jpg").Replace('\\', Path.DirectorySeparatorChar), imageCodecInfo, imageEncoderParameters);
 							imageEncoderParameters.Dispose();
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".jpg",
@@ -2721,7 +2727,7 @@ namespace ChannelsAndFeeds
 							}
 							break;
 						case 7:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".png", ImageFormat.Png);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".png").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Png);
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".png",
 								fileName, 
@@ -2739,7 +2745,7 @@ namespace ChannelsAndFeeds
 							}
 							break;
 						case 8:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".tiff", ImageFormat.Tiff);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".tiff").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Tiff);
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".tiff",
 								fileName, 
@@ -2757,7 +2763,7 @@ namespace ChannelsAndFeeds
 							}
 							break;
 						case 9:
-							imageMobile.Save(getPaths.installedDirectory + "\\WebServer\\" + fileName + ".wmf", ImageFormat.Wmf);
+							imageMobile.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".wmf").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Wmf);
 							if ( !SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(
 								getPaths.installedDirectory + "\\WebServer\\" + fileName + ".wmf",
 								fileName, 
@@ -2804,6 +2810,7 @@ namespace ChannelsAndFeeds
 		private bool SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(string fullPath, 
 			string fileName, string fileType, int index)
 		{
+			fullPath = fullPath.Replace('\\', Path.DirectorySeparatorChar);
 			// check for resources in listViewMobile only
 			string theSize;
 			Image mobileImage=null;

@@ -502,10 +502,11 @@ namespace ExtendedControls
                             e.DisplayText = e.DisplayText.Substring(0, startOfDecimal + 2);
                         }
                     }
-                    // Case-insensitive comparison. This is raised before EndEditing stores the new
-                    // text, so a handler reading the sub item still sees the previous price.
+                    // Case-insensitive comparison. The new text is stored first, so a handler
+                    // reading the sub item sees the new price.
                     if (String.Compare(e.DisplayText, oldPrice, true) != 0)
                     {
+                        e.Item.SubItems[1].Text = e.DisplayText;
                         OnChangePrice(new PriceDescriptionEventArgs(e.Item.Index));
                     }
                 }
@@ -520,9 +521,10 @@ namespace ExtendedControls
             if (e.SubItem == 6)
             {
                 // Description edits raise the event only when the text differs ignoring case. The
-                // item still holds the old text at this point.
+                // new text is stored first.
                 if (String.Compare(e.DisplayText, oldDescription, true) != 0)
                 {
+                    e.Item.SubItems[6].Text = e.DisplayText;
                     OnChangeDescription(new PriceDescriptionEventArgs(e.Item.Index));
                 }
             }
@@ -531,18 +533,10 @@ namespace ExtendedControls
         // return order of columns
         public int[] GetColumnOrder()
         {
-            // One int per column in unmanaged memory. Entry i gets the index of the column shown
-            // at position i. The buffer is freed on both return paths.
-            IntPtr lPar = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)) * Columns.Count);
-            IntPtr res = SendMessage(this.Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(this.Columns.Count), lPar);
-            if (res.ToInt32() == 0)		// Something went wrong
-            {
-                Marshal.FreeHGlobal(lPar);
-                return null;
-            }
+            // Entry i gets the index of the column shown at position i.
             int[] order = new int[Columns.Count];
-            Marshal.Copy(lPar, order, 0, Columns.Count);
-            Marshal.FreeHGlobal(lPar);
+            foreach (ColumnHeader c in Columns)
+                order[c.DisplayIndex] = c.Index;
             return order;
         }
 

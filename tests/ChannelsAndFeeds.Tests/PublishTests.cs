@@ -1,0 +1,114 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ChannelsAndFeeds;
+using ExtendedControls;
+using Xunit;
+
+namespace ChannelsAndFeeds.Tests
+{
+	public class PublishTests
+	{
+		static readonly string web = new FilesAndPaths().installedDirectory + "WebServer" + Path.DirectorySeparatorChar;
+		static readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+
+		static XmlSerialization Settings(params FeedPublishFilesItem[] files)
+		{
+			var xml = new XmlSerialization();
+			xml.LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(Path.GetTempFileName());
+			xml.xmlSettings.ChannelPublishFiles.FeedPublishFiles.Items = files;
+			return xml;
+		}
+
+		static FeedPublishFilesItem File(string source, string price)
+		{
+			return new FeedPublishFilesItem { Source = source, Price = price, Description = "---" };
+		}
+
+		static string Picture(string name)
+		{
+			string path = Path.Combine(dir, name);
+			using (Bitmap bitmap = new Bitmap(320, 240))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(Color.Teal);
+				bitmap.Save(path, ImageFormat.Jpeg);
+			}
+			return path;
+		}
+
+		static Size SizeOf(string path)
+		{
+			using (Image image = Image.FromFile(path)) return image.Size;
+		}
+
+		static Form Show(Control tab)
+		{
+			Form form = new Form { Size = new Size(700, 900) };
+			tab.Dock = DockStyle.Fill;
+			form.Controls.Add(tab);
+			form.Show();
+			Ui.Pump(() => false, 300);
+			return form;
+		}
+
+		// The feed runs its page writers on a second thread and forgets it when done.
+		static void Check(object feed, CheckBox box)
+		{
+			box.Checked = true;
+			Ui.Pump(() => feed.GetType().GetField("threadSecond", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(feed) == null);
+		}
+
+		[Fact]
+		public void FilesTabPublishesTheSavedFilesAndProtectsThePricedPicture()
+		{
+			string notes = Path.Combine(dir, "notes.txt");
+			System.IO.File.WriteAllText(notes, "hello");
+			var xml = Settings(File(Path.Combine(dir, "gone.txt"), "0"), File(Picture("sold.jpg"), "5"), File(notes, "0"));
+			Feed_PublishFiles feed = new Channel_PublishFiles(ref xml).feed_PublishFiles;
+
+			Check(feed, feed.checkBoxEnableDisableNormal);
+			Check(feed, feed.checkBoxEnableDisableMobile);
+
+			Assert.Equal(2, feed.listViewNormal.Items.Count);
+			string html = System.IO.File.ReadAllText(web + "Files.html");
+			Assert.Contains("sold.jpg", html);
+			Assert.Contains("notes.txt", html);
+			Assert.Contains("Add to Shopping Cart", html);
+			string wml = System.IO.File.ReadAllText(web + "Files.wml");
+			Assert.Contains("sold.jpg", wml);
+			Assert.Contains("notes.txt", wml);
+			Assert.Equal(new Size(100, 80), SizeOf(web + "sold.jpg"));
+		}
+
+		static void Edit(ExtendedListView list, int column, string text)
+		{
+			Rectangle cell = list.GetSubItemBounds(list.Items[0], column);
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 3, cell.Y + 3, 0) });
+			foreach (Control box in list.Controls)
+				if (!((TextBox)box).ReadOnly)
+					box.Text = text;
+			list.EndEditing(true);
+		}
+
+		[Fact]
+		public void PriceEditProtectsAndReleasesThePicture()
+		{
+			var xml = Settings(File(Picture("offer.jpg"), "0"));
+			Channel_PublishFiles tab = new Channel_PublishFiles(ref xml);
+			using (Form form = Show(tab))
+			{
+				ExtendedListView list = tab.feed_PublishFiles.listViewNormal;
+				Assert.Equal(new Size(320, 240), SizeOf(web + "offer.jpg"));
+				Edit(list, 1, "5");
+				Assert.Equal("5", list.Items[0].SubItems[1].Text);
+				Assert.Equal(new Size(100, 80), SizeOf(web + "offer.jpg"));
+				Edit(list, 1, "0");
+				Assert.Equal(new Size(320, 240), SizeOf(web + "offer.jpg"));
+			}
+		}
+	}
+}
