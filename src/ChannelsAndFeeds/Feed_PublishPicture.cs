@@ -102,7 +102,7 @@ namespace ChannelsAndFeeds
                     // the web folder.
                     if (pathToGetUrlFile != "")
                     {
-                        fullPath = getPaths.installedDirectory + @"\WebServer\" + pathToGetUrlFile;
+                        fullPath = (getPaths.installedDirectory + @"\WebServer\" + pathToGetUrlFile).Replace('\\', Path.DirectorySeparatorChar);
                         itemFindInList = false;
 
                         foreach (ListViewItem lvi in listViewNormal.Items)
@@ -129,7 +129,7 @@ namespace ChannelsAndFeeds
                                 Image temp = Image.FromFile(fullPath);
 
                                 createDimensionImage = temp.Width.ToString() + "x" + temp.Height.ToString();
-                                imageList.Images.Add(temp);
+                                imageList.Images.Add((Image)temp.Clone());
                                 temp.Dispose();
                                 temp = null;
                             }
@@ -233,6 +233,7 @@ namespace ChannelsAndFeeds
         /// </summary>
         private void listViewNormal_AddNewItemInListViewNormal(string fullPath)
         {                
+            fullPath = fullPath.Replace('\\', Path.DirectorySeparatorChar);
             try
             { 
                 Image temp = Image.FromFile(fullPath);
@@ -412,7 +413,7 @@ namespace ChannelsAndFeeds
                         #region "get image thumbnail or generic windows associated program icon"
                         try
                         {
-                            System.Drawing.Image sourcePicture = Image.FromFile(getPaths.installedDirectory + @"\WebServer\" + trimedFileName);
+                            System.Drawing.Image sourcePicture = Image.FromFile((getPaths.installedDirectory + @"\WebServer\" + trimedFileName).Replace('\\', Path.DirectorySeparatorChar));
                             // The 16x16 thumbnail matches the width and height written in the img
                             // tag of the detail row.
                             tempPicture = sourcePicture.GetThumbnailImage(16, 16, null, IntPtr.Zero);
@@ -443,7 +444,7 @@ namespace ChannelsAndFeeds
                         }                        
                         // The small picture is saved next to the file as "<name>.<ext>.jpg", for
                         // example "cam1.jpg.jpg". The delete handler removes this same name.
-                        tempPicture.Save(getPaths.installedDirectory + @"\WebServer\" + trimedFileName + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                        tempPicture.Save((getPaths.installedDirectory + @"\WebServer\" + trimedFileName + ".jpg").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Jpeg);
 
                         tempPicture.Dispose();
                         tempPicture = null;
@@ -522,7 +523,7 @@ namespace ChannelsAndFeeds
                         ArrayList technicalInformation = null;
                         try
                         {
-                            createImages = Image.FromFile(getPaths.installedDirectory + @"\WebServer\" + (string)indexInserted[i]);
+                            createImages = Image.FromFile((getPaths.installedDirectory + @"\WebServer\" + (string)indexInserted[i]).Replace('\\', Path.DirectorySeparatorChar));
                             technicalInformation = new ArrayList();
 
                             GrabMp3andPictureTags getAditionalInfo = new GrabMp3andPictureTags();
@@ -822,6 +823,7 @@ namespace ChannelsAndFeeds
         /// </summary>
         private void listViewMobile_AddNewItemInListViewMobile(string fullPath)
         {
+            fullPath = fullPath.Replace('\\', Path.DirectorySeparatorChar);
             try
             {
                 Image temp = Image.FromFile(fullPath);
@@ -1159,7 +1161,7 @@ namespace ChannelsAndFeeds
                     switch (comboBoxPictureFormatsMobile.SelectedIndex + 1) 
                     {
                         case 1:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".bmp").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Bmp);
                             // The duplicate check must run after Save, because it reads the size
                             // and dimension back from the written file.
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".bmp", fileName, "bmp", index))
@@ -1173,7 +1175,7 @@ namespace ChannelsAndFeeds
                             }
                             break;
                         case 2:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".emf", System.Drawing.Imaging.ImageFormat.Emf);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".emf").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Emf);
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".emf", fileName, "emf", index))
                             {
                                 getSaveFileNameInfo = new FileInfo(getPaths.installedDirectory + @"\WebServer\" + fileName + ".emf");
@@ -1183,7 +1185,7 @@ namespace ChannelsAndFeeds
                             }
                             break;
                         case 3:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".exif", System.Drawing.Imaging.ImageFormat.Exif);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".exif").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Exif);
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".exif", fileName, "exif", index))
                             {
                                 getSaveFileNameInfo = new FileInfo(getPaths.installedDirectory + @"\WebServer\" + fileName + ".exif");
@@ -1193,7 +1195,7 @@ namespace ChannelsAndFeeds
                             }
                             break;
                         case 4:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".gif", System.Drawing.Imaging.ImageFormat.Gif);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".gif").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Gif);
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".gif", fileName, "gif", index))
                             {
                                 getSaveFileNameInfo = new FileInfo(getPaths.installedDirectory + @"\WebServer\" + fileName + ".gif");
@@ -1203,7 +1205,7 @@ namespace ChannelsAndFeeds
                             }
                             break;
                         case 5:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".ico", System.Drawing.Imaging.ImageFormat.Icon);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".ico").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Icon);
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".ico", fileName, "ico", index))
                             {
                                 getSaveFileNameInfo = new FileInfo(getPaths.installedDirectory + @"\WebServer\" + fileName + ".ico");
@@ -1231,7 +1233,7 @@ namespace ChannelsAndFeeds
                             // and defaults to 100.
                             myEncoderParameter = new EncoderParameter(myEncoder, (long)numericUpDownQualityLevelMobile.Value);
                             myEncoderParameters.Param[0] = myEncoderParameter;
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".jpg", myImageCodecInfo, myEncoderParameters);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".jpg").Replace('\\', Path.DirectorySeparatorChar), myImageCodecInfo, myEncoderParameters);
 
                             myEncoderParameters.Dispose();
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".jpg", fileName, "jpg", index))
@@ -1243,7 +1245,7 @@ namespace ChannelsAndFeeds
                             }
                             break;
                         case 7:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".png").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".png", fileName, "png", index))
                             {
                                 getSaveFileNameInfo = new FileInfo(getPaths.installedDirectory + @"\WebServer\" + fileName + ".png");
@@ -1253,7 +1255,7 @@ namespace ChannelsAndFeeds
                             }
                             break;
                         case 8:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".tiff", System.Drawing.Imaging.ImageFormat.Tiff);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".tiff").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Tiff);
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".tiff", fileName, "tiff", index))
                             {
                                 getSaveFileNameInfo = new FileInfo(getPaths.installedDirectory + @"\WebServer\" + fileName + ".tiff");
@@ -1263,7 +1265,7 @@ namespace ChannelsAndFeeds
                             }
                             break;
                         case 9:
-                            imageMobile.Save(getPaths.installedDirectory + @"\WebServer\" + fileName + ".wmf", System.Drawing.Imaging.ImageFormat.Wmf);
+                            imageMobile.Save((getPaths.installedDirectory + @"\WebServer\" + fileName + ".wmf").Replace('\\', Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Wmf);
                             if (!SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(getPaths.installedDirectory + @"\WebServer\" + fileName + ".wmf", fileName, "wmf", index))
                             {
                                 getSaveFileNameInfo = new FileInfo(getPaths.installedDirectory + @"\WebServer\" + fileName + ".wmf");
@@ -1294,6 +1296,7 @@ namespace ChannelsAndFeeds
         /// </summary>
         private bool SavePicturesInSelectedFormatAndSizeMobile_CheckForDublicationInListViewMobile(string fullPath, string fileName, string fileType, int index)
         {
+            fullPath = fullPath.Replace('\\', Path.DirectorySeparatorChar);
             // first get dimension of saved image in new format
             string fileDimension;
             System.Drawing.Image tempTestDimension = null;
