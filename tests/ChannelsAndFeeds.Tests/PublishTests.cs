@@ -110,5 +110,35 @@ namespace ChannelsAndFeeds.Tests
 				Assert.Equal(new Size(320, 240), SizeOf(web + "offer.jpg"));
 			}
 		}
+		static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		[Fact]
+		public void PictureTabPublishesAndDeletesThePictureAChannelSaved()
+		{
+			var xml = Settings();
+			Channel_Picture[] channels = { new Channel_Picture(0, ref xml) };
+			channels[0].items[0].textBoxUrl.Text = "http://localhost/cams/cam7.jpg";
+			Channel_PublishPicture tab = new Channel_PublishPicture(ref xml, ref channels, 1);
+			System.IO.File.Copy(Picture("cam7.jpg"), web + "cam7.jpg", true);
+			using (Form form = Show(tab))
+			{
+				Feed_PublishPicture feed = tab.feed_PublishPicture;
+				Field<Button>(feed, "buttonLoadMonitoringPictuers").PerformClick();
+				feed.checkBoxEnableDisableNormal.Checked = true;
+				feed.checkBoxEnableDisableMobile.Checked = true;
+				Assert.Contains("cam7.jpg", System.IO.File.ReadAllText(web + "Pictures.html"));
+				Assert.Contains("cam7.jpg", System.IO.File.ReadAllText(web + "Pictures.wml"));
+
+				ListView list = Field<ListView>(feed, "listViewNormal");
+				list.Items[0].Selected = true;
+				Ui.Pump(() => false, 300);
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Delete) });
+				Assert.Equal(0, list.Items.Count);
+				Assert.False(System.IO.File.Exists(web + "cam7.jpg"));
+			}
+		}
 	}
 }
