@@ -434,9 +434,29 @@ namespace ChannelsAndFeeds
 
 		public void timerRefresh_ThreadSecond()
 		{
+			bool fileDownloaded = this.DownloadRssFile();
+			this.InvokeOnWindowThread(delegate { this.timerRefresh_ShowRssFile(fileDownloaded); });
+			this.threadSecond = null;
+		}
+
+		// The tree, the boxes and the marker belong to the window's thread. The outermost control holds the
+		// window's handle even while this feed's tab has none; without a window, the work runs where it is.
+		private void InvokeOnWindowThread(MethodInvoker work)
+		{
+			Control window = this;
+			while(window.Parent != null)
+				window = window.Parent;
+			if(window.IsHandleCreated)
+				window.Invoke(work);
+			else
+				work();
+		}
+
+		private void timerRefresh_ShowRssFile(bool fileDownloaded)
+		{
 			this.treeView.BeginUpdate();
 			this.treeView.Nodes.Clear();
-			if(this.DownloadRssFile() == true)
+			if(fileDownloaded == true)
 			{
 				this.CreateControls();
 			}
@@ -444,7 +464,6 @@ namespace ChannelsAndFeeds
 			this.checkBoxExpandAll_CheckedChanged(null , null);
 			this.textBoxUrl.Enabled = true;
 			this.buttonRefresh.Enabled = true;
-			this.threadSecond = null;
 			System.GC.Collect();
 		}
 
@@ -1190,9 +1209,12 @@ namespace ChannelsAndFeeds
 		{
 			bool fileDownloaded = false;
 
-			this.progressBar.Maximum = 1000;
-			this.progressBar.Minimum = 0;
-			this.progressBar.Value = 0;
+			this.InvokeOnWindowThread(delegate
+			{
+				this.progressBar.Maximum = 1000;
+				this.progressBar.Minimum = 0;
+				this.progressBar.Value = 0;
+			});
 
 			//For Reading Source of that URL
 			HttpWebRequest httpWebRequest = null;
@@ -1208,17 +1230,20 @@ namespace ChannelsAndFeeds
 				//For wrigint Source of that URL
 				writeTextFile = new StreamWriter(getPaths.installedDirectory + @"\WebServer\ChannelRss-" + (this.indexChannel_Rss+1) + "_FeedRss-" + (this.indexFeed_Rss+1) , false);
 
-				this.progressBar.Value = 50;
+				this.InvokeOnWindowThread(delegate { this.progressBar.Value = 50; });
 				string tempStringReader = "";
 				while ((tempStringReader = readTextFile.ReadLine()) != null) 
 				{
 					writeTextFile.WriteLine(tempStringReader);
 				}
-				this.progressBar.Value = 100;
 				fileDownloaded = true;
-				this.labelError.BackColor = this.BackColor;
-				this.toolTip.SetToolTip(this.labelError , "This is the Last Successful Download of Current Rss-Feed-News for the Moment");
-				this.toolTip.SetToolTip(this.treeView, "This is the Last Successful Download of Current Rss-Feed-News for the Moment");
+				this.InvokeOnWindowThread(delegate
+				{
+					this.progressBar.Value = 100;
+					this.labelError.BackColor = this.BackColor;
+					this.toolTip.SetToolTip(this.labelError , "This is the Last Successful Download of Current Rss-Feed-News for the Moment");
+					this.toolTip.SetToolTip(this.treeView, "This is the Last Successful Download of Current Rss-Feed-News for the Moment");
+				});
 			}
 			catch(System.Exception exDownload)
 			{
@@ -1239,19 +1264,22 @@ namespace ChannelsAndFeeds
 					fileDownloaded = false;
 				}
 
-				if(fileDownloaded == false)
+				this.InvokeOnWindowThread(delegate
 				{
-					this.progressBar.Value = this.progressBar.Maximum;
-					this.labelError.BackColor = System.Drawing.Color.Red;
-					this.toolTip.SetToolTip(this.labelError , "Error is occure while trying to download current Rss-Feed-News: " + exDownload.Message);
-					this.toolTip.SetToolTip(this.treeView, "Error is occure while trying to download current Rss-Feed-News: " + exDownload.Message);
-				}
-				else
-				{
-					this.labelError.BackColor = System.Drawing.Color.Yellow;
-					this.toolTip.SetToolTip(this.labelError , "Error is occure while trying to download current Rss-Feed-News.\nOld version of this file is loaded!");
-					this.toolTip.SetToolTip(this.treeView, "Error is occure while trying to download current Rss-Feed-News.\nOld version of this file is loaded!");
-				}
+					if(fileDownloaded == false)
+					{
+						this.progressBar.Value = this.progressBar.Maximum;
+						this.labelError.BackColor = System.Drawing.Color.Red;
+						this.toolTip.SetToolTip(this.labelError , "Error is occure while trying to download current Rss-Feed-News: " + exDownload.Message);
+						this.toolTip.SetToolTip(this.treeView, "Error is occure while trying to download current Rss-Feed-News: " + exDownload.Message);
+					}
+					else
+					{
+						this.labelError.BackColor = System.Drawing.Color.Yellow;
+						this.toolTip.SetToolTip(this.labelError , "Error is occure while trying to download current Rss-Feed-News.\nOld version of this file is loaded!");
+						this.toolTip.SetToolTip(this.treeView, "Error is occure while trying to download current Rss-Feed-News.\nOld version of this file is loaded!");
+					}
+				});
 			}
 			finally
 			{

@@ -67,6 +67,14 @@ namespace ChannelsAndFeeds.Tests
 					new[] { two.Nodes[0].Text, two.Nodes[1].Text, two.Nodes[2].Text });
 				Assert.Contains("<title>Two</title>", File.ReadAllText(cache));
 				Assert.NotEqual(Color.Red, Marker(feed));
+
+				// Refresh downloads again on the worker thread and shows the served file as it is now.
+				server.Files["feed.xml"] = Encoding.ASCII.GetBytes(Feed.Substring(0, Feed.IndexOf("<item><title>Three")) + "</channel></rss>");
+				feed.buttonRefresh.PerformClick();
+				Assert.False(feed.buttonRefresh.Enabled);
+				Assert.True(Ui.Pump(() => feed.buttonRefresh.Enabled));
+				Assert.Equal(2, feed.treeView.Nodes.Count);
+				Assert.DoesNotContain("<title>Three</title>", File.ReadAllText(cache));
 				window.Close();
 			}
 		}
