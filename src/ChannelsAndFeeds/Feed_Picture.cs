@@ -580,7 +580,7 @@ namespace ChannelsAndFeeds {
             // 
             // pictureBox
             // 
-            this.pictureBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)));
+            this.pictureBox.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.pictureBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pictureBox.Location = new System.Drawing.Point(26, 114);
             this.pictureBox.Name = "pictureBox";

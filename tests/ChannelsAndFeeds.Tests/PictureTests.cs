@@ -85,6 +85,18 @@ namespace ChannelsAndFeeds.Tests
 		}
 
 		[Fact]
+		public void TheSizeBoxesGiveThePictureBoxTheirSizeAndTheFeedItsHeight()
+		{
+			var xml = new XmlSerialization();
+			xml.LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(Path.GetTempFileName());
+			Feed_Picture feed = new Channel_Picture(0, xml.xmlSettings.ChannelsPicture[0].Items, ref xml).items[0];
+			feed.numericUpDownWidth.Value = 640;
+			feed.numericUpDownHeight.Value = 480;
+			Assert.Equal(new Size(640, 480), feed.pictureBox.Size);
+			Assert.Equal(376 + 480, feed.Height);
+		}
+
+		[Fact]
 		public void FtpClientDownloadsAndARefusedLoginThrows()
 		{
 			using (TestFtpServer server = new TestFtpServer("user", "secret"))
