@@ -747,7 +747,8 @@ namespace ChannelsAndFeeds
 				try
 				{
 					//copy resources in Web Server folder
-					File.Copy(fullPath, getPaths.installedDirectory + "\\WebServer\\" + Path.GetFileName( fullPath ), true);
+					if (!IsSameFile(fullPath, getPaths.installedDirectory + "\\WebServer\\" + Path.GetFileName( fullPath )))
+						File.Copy(fullPath, getPaths.installedDirectory + "\\WebServer\\" + Path.GetFileName( fullPath ), true);
 				}
 				catch{}
 				// Runs after the copy above, so a priced file loaded from settings gets its
@@ -1627,6 +1628,8 @@ namespace ChannelsAndFeeds
 		{
 			if ( this.checkBoxEnableDisableNormal.Checked == true )
 			{
+				// Before the window exists (settings being loaded) the work runs here, as the catch path below does.
+				if (!this.IsHandleCreated) { checkBoxEnableDisableNormal_CheckedChanged_Threading(); return; }
 				try
 				{
 					// Only one worker thread runs at a time. A second click while one exists
@@ -1888,7 +1891,8 @@ namespace ChannelsAndFeeds
 					try
 					{
 						// copy resources in Web Server folder
-						File.Copy(fileName, getPaths.installedDirectory + "\\WebServer\\" + Path.GetFileName( fileName ), true);
+						if (!IsSameFile(fileName, getPaths.installedDirectory + "\\WebServer\\" + Path.GetFileName( fileName )))
+							File.Copy(fileName, getPaths.installedDirectory + "\\WebServer\\" + Path.GetFileName( fileName ), true);
 					}
 					catch{}
 				}
@@ -2119,12 +2123,20 @@ namespace ChannelsAndFeeds
 				try
 				{
 					string sourcePath = listViewNormal.Items[index].SubItems[7].Text;
-					System.IO.File.Copy(sourcePath, getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text, true);
+					if (!IsSameFile(sourcePath, getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text))
+						System.IO.File.Copy(sourcePath, getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text, true);
 				}
 				catch
 				{
 				}
 			}
+		}
+
+		// A file that already is its WebServer copy is not copied: Windows refuses a copy onto the
+		// same file, and Mono empties the file.
+		private static bool IsSameFile(string path1, string path2)
+		{
+			return Path.GetFullPath(path1.Replace('\\', Path.DirectorySeparatorChar)) == Path.GetFullPath(path2.Replace('\\', Path.DirectorySeparatorChar));
 		}
 
 		
@@ -2434,6 +2446,7 @@ namespace ChannelsAndFeeds
 		{
 			if ( this.checkBoxEnableDisableMobile.Checked == true )
 			{
+				if (!this.IsHandleCreated) { checkBoxEnableDisableMobile_CheckedChanged_Threading(); return; }
 				try
 				{
 					if (threadSecond == null)

@@ -136,7 +136,7 @@ namespace ChannelsAndFeeds
                             catch
                             {
                                 createDimensionImage = "---";
-                                break;
+                                continue;
                             }
                         
                             // The byte size and creation time are read from the file in the web

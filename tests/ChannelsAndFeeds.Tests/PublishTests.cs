@@ -54,25 +54,21 @@ namespace ChannelsAndFeeds.Tests
 			return form;
 		}
 
-		// The feed runs its page writers on a second thread and forgets it when done.
-		static void Check(object feed, CheckBox box)
-		{
-			box.Checked = true;
-			Ui.Pump(() => feed.GetType().GetField("threadSecond", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(feed) == null);
-		}
-
 		[Fact]
 		public void FilesTabPublishesTheSavedFilesAndProtectsThePricedPicture()
 		{
 			string notes = Path.Combine(dir, "notes.txt");
 			System.IO.File.WriteAllText(notes, "hello");
-			var xml = Settings(File(Path.Combine(dir, "gone.txt"), "0"), File(Picture("sold.jpg"), "5"), File(notes, "0"));
+			// A picture converted for mobile is listed from its WebServer copy.
+			System.IO.File.Copy(Picture("photo.jpg"), web + "photo.jpg.png", true);
+			var xml = Settings(File(Path.Combine(dir, "gone.txt"), "0"), File(Picture("sold.jpg"), "5"), File(notes, "0"), File(web + "photo.jpg.png", "0"));
+			xml.xmlSettings.ChannelPublishFiles.FeedPublishFiles.EnableDisableNormal = "true";
+			xml.xmlSettings.ChannelPublishFiles.FeedPublishFiles.EnableDisableMobile = "true";
+			// Saved on, the pages are written while the tab is built.
 			Feed_PublishFiles feed = new Channel_PublishFiles(ref xml).feed_PublishFiles;
 
-			Check(feed, feed.checkBoxEnableDisableNormal);
-			Check(feed, feed.checkBoxEnableDisableMobile);
-
-			Assert.Equal(2, feed.listViewNormal.Items.Count);
+			Assert.Equal(3, feed.listViewNormal.Items.Count);
+			Assert.Equal(new Size(320, 240), SizeOf(web + "photo.jpg.png"));
 			string html = System.IO.File.ReadAllText(web + "Files.html");
 			Assert.Contains("sold.jpg", html);
 			Assert.Contains("notes.txt", html);
@@ -119,20 +115,25 @@ namespace ChannelsAndFeeds.Tests
 		public void PictureTabPublishesAndDeletesThePictureAChannelSaved()
 		{
 			var xml = Settings();
-			Channel_Picture[] channels = { new Channel_Picture(0, ref xml) };
-			channels[0].items[0].textBoxUrl.Text = "http://localhost/cams/cam7.jpg";
+			// The channel's first feed has no picture in WebServer: Load skips it and lists the next.
+			Channel_Picture first = new Channel_Picture(0, ref xml);
+			first.items[0].textBoxUrl.Text = "http://localhost/cams/gone.jpg";
+			System.IO.File.Delete(web + "gone.jpg");
+			Channel_Picture[] channels = { new Channel_Picture(0, first.items, ref xml) };
+			channels[0].items[1].textBoxUrl.Text = "http://localhost/cams/cam7.jpg";
 			Channel_PublishPicture tab = new Channel_PublishPicture(ref xml, ref channels, 1);
 			System.IO.File.Copy(Picture("cam7.jpg"), web + "cam7.jpg", true);
 			using (Form form = Show(tab))
 			{
 				Feed_PublishPicture feed = tab.feed_PublishPicture;
 				Field<Button>(feed, "buttonLoadMonitoringPictuers").PerformClick();
+				ListView list = Field<ListView>(feed, "listViewNormal");
+				Assert.Single(list.Items);
 				feed.checkBoxEnableDisableNormal.Checked = true;
 				feed.checkBoxEnableDisableMobile.Checked = true;
 				Assert.Contains("cam7.jpg", System.IO.File.ReadAllText(web + "Pictures.html"));
 				Assert.Contains("cam7.jpg", System.IO.File.ReadAllText(web + "Pictures.wml"));
 
-				ListView list = Field<ListView>(feed, "listViewNormal");
 				list.Items[0].Selected = true;
 				Ui.Pump(() => false, 300);
 				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Delete) });
