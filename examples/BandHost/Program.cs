@@ -1,6 +1,6 @@
 // The start: plays Windows Explorer's part for the band, and no more. It puts the band in a
-// window, hands it the window as its site once the window is made (settings loaded, tabs built)
-// and takes the site away when the window closes (settings saved).
+// window, hands it the window as its site (settings loaded, tabs built) and takes the site away
+// when the window closes (settings saved).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -17,7 +17,7 @@ static class Program
 		window.Text = band.Title;
 		window.ClientSize = new Size(900, 650);
 		window.Controls.Add(band);
-		window.Load += delegate { band.SetSite(window); };
+		band.SetSite(window);
 		window.FormClosed += delegate { band.SetSite(null); };
 		Application.Run(window);
 	}

@@ -21,6 +21,7 @@ namespace ChannelsAndFeeds
 		private FilesAndPaths getPaths;
 
 		System.Threading.Thread threadSecond;
+		SynchronizationContext windowThread;
 		public System.Windows.Forms.Timer timerRefresh;
 		private System.Windows.Forms.ToolTip toolTip;
 		public System.Windows.Forms.CheckBox checkBoxEnableDisable;
@@ -55,6 +56,7 @@ namespace ChannelsAndFeeds
 			getPaths = new FilesAndPaths();
 			timerRefresh = null;
             threadSecond = null;
+			windowThread = SynchronizationContext.Current;
 		}
 
 		/// <summary>
@@ -435,21 +437,15 @@ namespace ChannelsAndFeeds
 		public void timerRefresh_ThreadSecond()
 		{
 			bool fileDownloaded = this.DownloadRssFile();
-			this.InvokeOnWindowThread(delegate { this.timerRefresh_ShowRssFile(fileDownloaded); });
+			this.PostToWindowThread(delegate { this.timerRefresh_ShowRssFile(fileDownloaded); });
 			this.threadSecond = null;
 		}
 
-		// The tree, the boxes and the marker belong to the window's thread. The outermost control holds the
-		// window's handle even while this feed's tab has none; without a window, the work runs where it is.
-		private void InvokeOnWindowThread(MethodInvoker work)
+		// The tree, the boxes and the marker belong to the window's thread, the one that made this feed: the
+		// worker posts its work there, in order, even while this feed's tab has no window yet.
+		private void PostToWindowThread(MethodInvoker work)
 		{
-			Control window = this;
-			while(window.Parent != null)
-				window = window.Parent;
-			if(window.IsHandleCreated)
-				window.Invoke(work);
-			else
-				work();
+			this.windowThread.Post(delegate { work(); } , null);
 		}
 
 		private void timerRefresh_ShowRssFile(bool fileDownloaded)
@@ -1209,7 +1205,7 @@ namespace ChannelsAndFeeds
 		{
 			bool fileDownloaded = false;
 
-			this.InvokeOnWindowThread(delegate
+			this.PostToWindowThread(delegate
 			{
 				this.progressBar.Maximum = 1000;
 				this.progressBar.Minimum = 0;
@@ -1230,14 +1226,14 @@ namespace ChannelsAndFeeds
 				//For wrigint Source of that URL
 				writeTextFile = new StreamWriter(getPaths.installedDirectory + @"\WebServer\ChannelRss-" + (this.indexChannel_Rss+1) + "_FeedRss-" + (this.indexFeed_Rss+1) , false);
 
-				this.InvokeOnWindowThread(delegate { this.progressBar.Value = 50; });
+				this.PostToWindowThread(delegate { this.progressBar.Value = 50; });
 				string tempStringReader = "";
 				while ((tempStringReader = readTextFile.ReadLine()) != null) 
 				{
 					writeTextFile.WriteLine(tempStringReader);
 				}
 				fileDownloaded = true;
-				this.InvokeOnWindowThread(delegate
+				this.PostToWindowThread(delegate
 				{
 					this.progressBar.Value = 100;
 					this.labelError.BackColor = this.BackColor;
@@ -1264,7 +1260,7 @@ namespace ChannelsAndFeeds
 					fileDownloaded = false;
 				}
 
-				this.InvokeOnWindowThread(delegate
+				this.PostToWindowThread(delegate
 				{
 					if(fileDownloaded == false)
 					{
