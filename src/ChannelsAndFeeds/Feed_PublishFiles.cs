@@ -1303,7 +1303,8 @@ namespace ChannelsAndFeeds
 							{
 								try
 								{
-									imageIcon = Bitmap.FromHicon(new System.Drawing.Icon( this.GetType(), "Feed_PublishFiles.ico" ).Handle);
+									using (System.Drawing.Icon fileIcon = new System.Drawing.Icon( this.GetType(), "Feed_PublishFiles.ico" ))
+										imageIcon = Bitmap.FromHicon(fileIcon.Handle);
 								}
 								catch
 								{
@@ -2147,12 +2148,15 @@ namespace ChannelsAndFeeds
 			StreamReader streamLocal = null;
 			try
 			{
-				// The mail body is the whole page text, read as ISO-8859-1. If the file cannot be
-				// read, the body falls back to the page URL.
+				// The mail body is the whole page text, read as ISO-8859-1 and escaped for the link.
+				// If the file cannot be read, or the link would be longer than a command line holds
+				// (32767 characters), the body falls back to the page URL.
 				streamLocal = new StreamReader( getPaths.installedDirectory + "WebServer\\Files.html",Encoding.GetEncoding( "ISO-8859-1" ) );
-				imageFromDB = streamLocal.ReadToEnd();
+				imageFromDB = Uri.EscapeDataString(streamLocal.ReadToEnd());
 				streamLocal.Close();
 				streamLocal = null;
+				if (imageFromDB.Length > 32000)
+					throw new PathTooLongException();
 			}
 			catch
 			{
@@ -2166,7 +2170,7 @@ namespace ChannelsAndFeeds
 				System.DateTime.UtcNow.ToString("r") + 
 				" on this Url " + 
 				this.ipWebServerAddress +
-				"/Files.html" + 
+				"Files.html" + 
 				"&Body=" + 
 				imageFromDB
 				);
@@ -2291,7 +2295,7 @@ namespace ChannelsAndFeeds
 			Image imageIcon;
 			try
 			{
-				sw = new StreamWriter(getPaths.installedDirectory + "\\WebServer\\Files.wml", false);
+				sw = new StreamWriter(getPaths.installedDirectory + "\\WebServer\\Files.wml", false, Encoding.GetEncoding("ISO-8859-1"));
 
 				for( short i=0; i< WML_file_part_1.Length; i++ )
 					sw.WriteLine( WML_file_part_1[i] );
@@ -2901,10 +2905,13 @@ namespace ChannelsAndFeeds
 			StreamReader streamLocal = null;
 			try
 			{
+				// Escaped for the link, as the normal page is.
 				streamLocal = new StreamReader( getPaths.installedDirectory + "WebServer\\Files.wml",Encoding.GetEncoding( "ISO-8859-1" ) );
-				imageFromDB = streamLocal.ReadToEnd();
+				imageFromDB = Uri.EscapeDataString(streamLocal.ReadToEnd());
 				streamLocal.Close();
 				streamLocal = null;
+				if (imageFromDB.Length > 32000)
+					throw new PathTooLongException();
 			}
 			catch
 			{
@@ -2918,7 +2925,7 @@ namespace ChannelsAndFeeds
 				System.DateTime.UtcNow.ToString("r") + 
 				" on this Url " + 
 				this.ipWebServerAddress + 
-				"/Files.wml" + 
+				"Files.wml" + 
 				"&Body=" + 
 				imageFromDB
 				);
@@ -2941,8 +2948,8 @@ namespace ChannelsAndFeeds
 				// listViewNormal
 				if (listViewNormal.Items.Count > 0)
 				{
-					// The saved item array is rebuilt from the list in display order. When the
-					// list is empty the previous array is left as it was.
+					// The saved item array is rebuilt from the list in display order. An empty
+					// list saves an empty array.
 					xmlSerialize.xmlSettings.ChannelPublishFiles.FeedPublishFiles.Items = new FeedPublishFilesItem[listViewNormal.Items.Count];
 					uint itemCounter=0;
 					foreach(ListViewItem item in listViewNormal.Items)
@@ -2954,6 +2961,8 @@ namespace ChannelsAndFeeds
 						itemCounter++;
 					}
 				}
+				else
+					xmlSerialize.xmlSettings.ChannelPublishFiles.FeedPublishFiles.Items = new FeedPublishFilesItem[0];
 
 				xmlSerialize.SaveSettingsFromValues(getPaths.fileXmlSettings);
 			}

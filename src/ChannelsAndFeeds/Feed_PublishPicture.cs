@@ -378,9 +378,9 @@ namespace ChannelsAndFeeds
 
             try
             {
-                // The file is overwritten (append is false) and written as ASCII, so any non-ASCII
-                // character in names or descriptions is written as '?'.
-                file = new StreamWriter(getPaths.installedDirectory + @"\WebServer\Pictures.html", false, Encoding.ASCII);
+                // The file is overwritten (append is false) and written as ISO-8859-1, the encoding
+                // the mail link reads it with.
+                file = new StreamWriter(getPaths.installedDirectory + @"\WebServer\Pictures.html", false, Encoding.GetEncoding("ISO-8859-1"));
                 // header
                 if (listViewNormal.Items.Count > 0)
                 {
@@ -682,7 +682,7 @@ namespace ChannelsAndFeeds
                 if(lvi.SubItems[1].Text.CompareTo(listViewNormal.Items[e.Item].SubItems[1].Text)==0 && 
                     lvi.SubItems[2].Text.CompareTo(listViewNormal.Items[e.Item].SubItems[2].Text)==0)
                 {
-                    lvi.SubItems[6].Text = e.Label;
+                    lvi.SubItems[6].Text = listViewNormal.Items[e.Item].SubItems[6].Text;
                 }
             }
 
@@ -802,9 +802,13 @@ namespace ChannelsAndFeeds
             try
             {
                 sr = new StreamReader(getPaths.installedDirectory + @"WebServer\" + @"Pictures.html", Encoding.GetEncoding("ISO-8859-1"));
-                fileText = sr.ReadToEnd();
+                fileText = Uri.EscapeDataString(sr.ReadToEnd());
                 sr.Close();
                 sr = null;
+                // Escaped for the link; past what a command line holds (32767 characters) the
+                // body is the URL.
+                if (fileText.Length > 32000)
+                    throw new PathTooLongException();
             }
             catch
             {
@@ -813,7 +817,7 @@ namespace ChannelsAndFeeds
             }
 
             // The subject carries the current UTC time in RFC1123 form.
-            System.Diagnostics.Process.Start(@"mailto:" + this.textBoxEmailAddressNormal.Text + "?" + "Subject=My Shared Monitoring Pictures at " + DateTime.Now.ToUniversalTime().ToString("r") + " on this Url " + ipWebServerAddress + "/" + @"Pictures.html" + "&" + @"Body=" + fileText);
+            System.Diagnostics.Process.Start(@"mailto:" + this.textBoxEmailAddressNormal.Text + "?" + "Subject=My Shared Monitoring Pictures at " + DateTime.Now.ToUniversalTime().ToString("r") + " on this Url " + ipWebServerAddress + @"Pictures.html" + "&" + @"Body=" + fileText);
             GC.Collect();
         }
 
@@ -922,9 +926,8 @@ namespace ChannelsAndFeeds
             StreamWriter file = null;
             try
             {
-                // No encoding is given, so StreamWriter writes UTF-8 while the XML prolog declares
-                // ISO-8859-1. The two agree only for ASCII text.
-                file = new StreamWriter(getPaths.installedDirectory + @"\WebServer\" + @"Pictures.wml", false);
+                // Written in ISO-8859-1, the encoding the XML prolog declares.
+                file = new StreamWriter(getPaths.installedDirectory + @"\WebServer\" + @"Pictures.wml", false, Encoding.GetEncoding("ISO-8859-1"));
 
                 for (ushort h = 0; h < header.Length; h++)
                     file.WriteLine(header[h]);
@@ -1376,9 +1379,13 @@ namespace ChannelsAndFeeds
             try
             {
                 sr = new StreamReader(getPaths.installedDirectory + @"WebServer\" + @"Pictures.wml", Encoding.GetEncoding("ISO-8859-1"));
-                fileText = sr.ReadToEnd();
+                fileText = Uri.EscapeDataString(sr.ReadToEnd());
                 sr.Close();
                 sr = null;
+                // Escaped for the link; past what a command line holds (32767 characters) the
+                // body is the URL.
+                if (fileText.Length > 32000)
+                    throw new PathTooLongException();
             }
             catch
             {
@@ -1386,7 +1393,7 @@ namespace ChannelsAndFeeds
                 sr = null;
             }
 
-            System.Diagnostics.Process.Start(@"mailto:" + this.textBoxEmailAddressMobile.Text + "?" + "Subject=My Shared Monitoring Pictures for Mobile Phones at " + DateTime.Now.ToUniversalTime().ToString("r") + " on this Url " + ipWebServerAddress + "/" + @"Pictures.wml" + "&" + @"Body=" + fileText);
+            System.Diagnostics.Process.Start(@"mailto:" + this.textBoxEmailAddressMobile.Text + "?" + "Subject=My Shared Monitoring Pictures for Mobile Phones at " + DateTime.Now.ToUniversalTime().ToString("r") + " on this Url " + ipWebServerAddress + @"Pictures.wml" + "&" + @"Body=" + fileText);
             GC.Collect();
         }
 

@@ -454,6 +454,7 @@ namespace ChannelsAndFeeds
 
 			//Clear listViewNormal
 			this.listViewNormal.Items.Clear();
+			this.imageList.Images.Clear();
 
 			//Rss feed
 			for ( j = 0 ; j < this.channel_Rss.Length ; j++ )
@@ -707,7 +708,7 @@ namespace ChannelsAndFeeds
 			//PublishFiles Rss :)
 			if ( channel_PublishFiles != null )
 				{
-				// Shared files are matched by "name.extension" against the Feed column. All of
+				// Shared files are matched by "name.extension" against the Title column. All of
 				// them link to the single Files.html page.
 				if ( channel_PublishFiles.feed_PublishFiles != null )
 					{
@@ -724,7 +725,7 @@ namespace ChannelsAndFeeds
 							if ( String.Compare( itemChannels.SubItems[2].Text + "." +
 								itemChannels.SubItems[3].Text ,
 
-								itemMonitoring.SubItems[2].Text ,
+								itemMonitoring.SubItems[3].Text ,
 
 								true ) == 0 )
 								{
@@ -1129,7 +1130,7 @@ namespace ChannelsAndFeeds
 
 					false ,
 
-					Encoding.ASCII );
+					Encoding.GetEncoding( "ISO-8859-1" ) );
 
 				//Header :)
 				for ( i = 0 ; i < rssContent.Length ; i++ )
@@ -1339,9 +1340,13 @@ namespace ChannelsAndFeeds
 				readRssWml = new System.IO.StreamReader( getPaths.installedDirectory + @"WebServer\Rss.xml" ,
 					Encoding.GetEncoding( "ISO-8859-1" ) );
 
-				rssContent = readRssWml.ReadToEnd();
+				rssContent = Uri.EscapeDataString( readRssWml.ReadToEnd() );
 				readRssWml.Close();
 				readRssWml = null;
+				// Escaped for the link; past what a command line holds (32767 characters) the
+				// body is the URL.
+				if ( rssContent.Length > 32000 )
+					throw new PathTooLongException();
 				}
 			catch
 				{
@@ -1358,7 +1363,7 @@ namespace ChannelsAndFeeds
 				"?Subject=My Shared Monitoring Rss Channels at " +
 				System.DateTime.UtcNow.ToString( "r" ) +
 
-				" on this Url " + this.ipWebServerAddress + "/Rss.xml" +
+				" on this Url " + this.ipWebServerAddress + "Rss.xml" +
 
 				"&Body=" + rssContent );
 
@@ -1403,7 +1408,7 @@ namespace ChannelsAndFeeds
 				{
 				//Make Rss content now :)
 				writerRss = new System.IO.StreamWriter( getPaths.installedDirectory + @"\WebServer\Rss.wml" ,
-					false );
+					false , Encoding.GetEncoding( "ISO-8859-1" ) );
 
 				//Header :)
 				for ( i = 0 ; i < rssMobileContent.Length ; i++ )
@@ -1521,9 +1526,13 @@ namespace ChannelsAndFeeds
 				readRssWml = new System.IO.StreamReader( getPaths.installedDirectory + @"WebServer\Rss.wml" ,
 					Encoding.GetEncoding( "ISO-8859-1" ) );
 
-				rssContent = readRssWml.ReadToEnd();
+				rssContent = Uri.EscapeDataString( readRssWml.ReadToEnd() );
 				readRssWml.Close();
 				readRssWml = null;
+				// Escaped for the link; past what a command line holds (32767 characters) the
+				// body is the URL.
+				if ( rssContent.Length > 32000 )
+					throw new PathTooLongException();
 				}
 			catch
 				{
@@ -1539,7 +1548,7 @@ namespace ChannelsAndFeeds
 				"?Subject=My Shared Monitoring Rss Channels for Mobile Phones at " +
 				System.DateTime.UtcNow.ToString( "r" ) +
 
-				" on this Url " + this.ipWebServerAddress + "/Rss.wml" +
+				" on this Url " + this.ipWebServerAddress + "Rss.wml" +
 
 				"&Body=" + rssContent );
 
@@ -1610,12 +1619,11 @@ namespace ChannelsAndFeeds
 					if ( col == 0 )
 						{
 						// The number column is compared as integers, so "10" sorts after "9".
-						// Equal numbers never return 0.
 						if ( sortOrder == SortOrder.AscendingOrder )
-							return ( Convert.ToInt32( ( ( ListViewItem ) x ).SubItems[this.col].Text , 10 ) >=
-								Convert.ToInt32( ( ( ListViewItem ) y ).SubItems[this.col].Text , 10 ) ) ? 1 : -1;
-						else return ( Convert.ToInt32( ( ( ListViewItem ) x ).SubItems[this.col].Text , 10 ) >=
-								Convert.ToInt32( ( ( ListViewItem ) y ).SubItems[this.col].Text , 10 ) ) ? -1 : 1;
+							return Convert.ToInt32( ( ( ListViewItem ) x ).SubItems[this.col].Text , 10 ).CompareTo(
+								Convert.ToInt32( ( ( ListViewItem ) y ).SubItems[this.col].Text , 10 ) );
+						else return Convert.ToInt32( ( ( ListViewItem ) y ).SubItems[this.col].Text , 10 ).CompareTo(
+								Convert.ToInt32( ( ( ListViewItem ) x ).SubItems[this.col].Text , 10 ) );
 						}
 					else
 						{

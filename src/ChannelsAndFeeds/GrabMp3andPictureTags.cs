@@ -298,6 +298,8 @@ namespace ChannelsAndFeeds
 				{
 					writeStream.Flush();
 					writeStream.Close();
+					// Closed here, so finally does not flush it again.
+					writeStream = null;
 				}
 			}
 			finally
@@ -387,7 +389,8 @@ namespace ChannelsAndFeeds
 						case 5:
 							// Enumerated tags map known codes to text. Any other code is shown as
 							// "Undefined" and never as the raw number.
-							ushortValue = BitConverter.ToUInt16(item.Value, 0);
+							// The altitude reference is a single byte.
+							ushortValue = item.Value[0];
 							if (ushortValue == 0)
 							{
 								arrayTagsGraphics.Add("Altitude Reference: Sea Level");

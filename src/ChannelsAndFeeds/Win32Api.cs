@@ -32,7 +32,7 @@ namespace ChannelsAndFeeds
 		public struct SHFILEINFO
 		{
 			public System.IntPtr	hIcon;
-			public System.IntPtr	iIcon;
+			public int				iIcon;
 			public uint				dwAttributes;
 
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)] 

@@ -335,22 +335,22 @@ namespace ExtendedControls
                     {
                         if (sortOrder == SortOrder.AscendingOrder)
                         {
-                            return Convert.ToDecimal(((ListViewItem)x).SubItems[col].Text) >= Convert.ToDecimal(((ListViewItem)y).SubItems[col].Text) ? 1 : -1;
+                            return Decimal.Compare(Convert.ToDecimal(((ListViewItem)x).SubItems[col].Text), Convert.ToDecimal(((ListViewItem)y).SubItems[col].Text));
                         }
                         else
                         {
-                            return Convert.ToDecimal(((ListViewItem)x).SubItems[col].Text) >= Convert.ToDecimal(((ListViewItem)y).SubItems[col].Text) ? -1 : 1;
+                            return Decimal.Compare(Convert.ToDecimal(((ListViewItem)y).SubItems[col].Text), Convert.ToDecimal(((ListViewItem)x).SubItems[col].Text));
                         }
                     }
                     else if ((col == 0) || (col == 4))
                     {
                         if (sortOrder == SortOrder.AscendingOrder)
                         {
-                            return Convert.ToInt32(((ListViewItem)x).SubItems[col].Text, 10) >= Convert.ToInt32(((ListViewItem)y).SubItems[col].Text, 10) ? 1 : -1;
+                            return Convert.ToInt32(((ListViewItem)x).SubItems[col].Text, 10).CompareTo(Convert.ToInt32(((ListViewItem)y).SubItems[col].Text, 10));
                         }
                         else
                         {
-                            return Convert.ToInt32(((ListViewItem)x).SubItems[col].Text, 10) >= Convert.ToInt32(((ListViewItem)y).SubItems[col].Text, 10) ? -1 : 1;
+                            return Convert.ToInt32(((ListViewItem)y).SubItems[col].Text, 10).CompareTo(Convert.ToInt32(((ListViewItem)x).SubItems[col].Text, 10));
                         }
                     }
                     else if (col == 5)
@@ -392,7 +392,7 @@ namespace ExtendedControls
         private struct NMHDR
         {
             public IntPtr hwndFrom;
-            public int idFrom;
+            public IntPtr idFrom;
             public int code;
         }
 
@@ -421,7 +421,7 @@ namespace ExtendedControls
                     NMHDR nmhdr = new NMHDR();
                     nmhdr.code = 0;
                     nmhdr.hwndFrom = IntPtr.Zero;
-                    nmhdr.idFrom = 0;
+                    nmhdr.idFrom = IntPtr.Zero;
                     nmhdr = (NMHDR)Marshal.PtrToStructure(msg.LParam, typeof(NMHDR));
                     if (nmhdr.code == HDN_BEGINDRAG || nmhdr.code == HDN_ITEMCHANGINGA || nmhdr.code == HDN_ITEMCHANGINGW)
                     {

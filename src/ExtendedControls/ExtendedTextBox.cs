@@ -82,7 +82,7 @@ namespace ExtendedControls
             {
                 throw new Exception("This is a required field.");
             }
-            else if (!System.Text.RegularExpressions.Regex.IsMatch(this.Text,"(http|https|ftp)://(com|net|org)"))
+            else if (!System.Text.RegularExpressions.Regex.IsMatch(this.Text,@"(http|https|ftp)://([\w-]+\.)+(com|net|org)"))
             {
                 throw new Exception("Http Address is not in the Correct Format");
             }
