@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -27,7 +28,7 @@ namespace ChannelsAndFeeds.Tests
 			FilesAndPaths paths = new FilesAndPaths();
 			XmlSerialization xml = new XmlSerialization();
 			xml.LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(paths.fileXmlSettings);
-			xml.xmlSettings.ChannelMyRss.FeedMyRss.Items = new[] { new ChannelItemMyRss { Title = "Mine", Link = "http://localhost/mine", Description = "My own", Items = new FeedItemMyRss[0] } };
+			xml.xmlSettings.ChannelMyRss.FeedMyRss.Items = new[] { new ChannelItemMyRss { Title = "Café", Link = "http://localhost/mine", Description = "My own", Items = new FeedItemMyRss[0] } };
 			xml.SaveSettingsFromValues(paths.fileXmlSettings);
 			string rssXml = paths.installedDirectory + "WebServer/Rss.xml";
 			using (Form window = new Form())
@@ -45,12 +46,14 @@ namespace ChannelsAndFeeds.Tests
 
 				Find<CheckBox>(page, "checkBoxEnableDisableNormal").Checked = true;
 				Find<CheckBox>(page, "checkBoxEnableDisableMobile").Checked = true;
-				Assert.Equal(new[] { "Yahoo", "Web Camera - OceanCity", "Screen", "Mine" }, Titles(rssXml));
-				Assert.Contains("Web Camera - OceanCity", File.ReadAllText(paths.installedDirectory + "WebServer/Rss.wml"));
+				Assert.Equal(new[] { "Yahoo", "Web Camera - OceanCity", "Screen", "Café" }, Titles(rssXml));
+				string wml = File.ReadAllText(paths.installedDirectory + "WebServer/Rss.wml", Encoding.GetEncoding("ISO-8859-1"));
+				Assert.Contains("Web Camera - OceanCity", wml);
+				Assert.Contains("Café", wml);
 
 				rows.Items[1].Selected = true;
 				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rows, new object[] { new KeyEventArgs(Keys.Delete) });
-				Assert.Equal(new[] { "Yahoo", "Screen", "Mine" }, Titles(rssXml));
+				Assert.Equal(new[] { "Yahoo", "Screen", "Café" }, Titles(rssXml));
 				Assert.Equal("2", rows.Items[1].Text);
 
 				Find<CheckBox>(page, "checkBoxEnableDisableNormal").Checked = false;

@@ -1,8 +1,11 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using ChannelsAndFeeds;
 using ExtendedControls;
@@ -61,7 +64,9 @@ namespace ChannelsAndFeeds.Tests
 			System.IO.File.WriteAllText(notes, "hello");
 			// A picture converted for mobile is listed from its WebServer copy.
 			System.IO.File.Copy(Picture("photo.jpg"), web + "photo.jpg.png", true);
-			var xml = Settings(File(Path.Combine(dir, "gone.txt"), "0"), File(Picture("sold.jpg"), "5"), File(notes, "0"), File(web + "photo.jpg.png", "0"));
+			FeedPublishFilesItem described = File(notes, "0");
+			described.Description = "Café";
+			var xml = Settings(File(Path.Combine(dir, "gone.txt"), "0"), File(Picture("sold.jpg"), "5"), described, File(web + "photo.jpg.png", "0"));
 			xml.xmlSettings.ChannelPublishFiles.FeedPublishFiles.EnableDisableNormal = "true";
 			xml.xmlSettings.ChannelPublishFiles.FeedPublishFiles.EnableDisableMobile = "true";
 			// Saved on, the pages are written while the tab is built.
@@ -73,8 +78,9 @@ namespace ChannelsAndFeeds.Tests
 			Assert.Contains("sold.jpg", html);
 			Assert.Contains("notes.txt", html);
 			Assert.Contains("Add to Shopping Cart", html);
-			string wml = System.IO.File.ReadAllText(web + "Files.wml");
+			string wml = System.IO.File.ReadAllText(web + "Files.wml", Encoding.GetEncoding("ISO-8859-1"));
 			Assert.Contains("sold.jpg", wml);
+			Assert.Contains("Café", wml);
 			Assert.Contains("notes.txt", wml);
 			Assert.Equal(new Size(100, 80), SizeOf(web + "sold.jpg"));
 		}
@@ -104,7 +110,43 @@ namespace ChannelsAndFeeds.Tests
 				Assert.Equal(new Size(100, 80), SizeOf(web + "offer.jpg"));
 				Edit(list, 1, "0");
 				Assert.Equal(new Size(320, 240), SizeOf(web + "offer.jpg"));
+
+				// Dragging a column header (a 64-bit HDN_BEGINDRAG notification) cancels an open edit.
+				Rectangle cell = list.GetSubItemBounds(list.Items[0], 6);
+				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 3, cell.Y + 3, 0) });
+				IntPtr header = Marshal.AllocHGlobal(3 * IntPtr.Size);
+				Marshal.WriteIntPtr(header, 0, IntPtr.Zero);
+				Marshal.WriteIntPtr(header, IntPtr.Size, IntPtr.Zero);
+				Marshal.WriteInt32(header, 2 * IntPtr.Size, -310);
+				Message notify = Message.Create(list.Handle, 0x4E, IntPtr.Zero, header);
+				typeof(ExtendedListView).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { notify });
+				Marshal.FreeHGlobal(header);
+				Assert.Null(Field<Control>(list, "_editingControl"));
+
+				// Deleting the last file and saving leaves no file in the settings.
+				list.Items[0].Selected = true;
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Delete) });
+				tab.feed_PublishFiles.buttonSaveNewValuesInSettingsXml_Click(null, EventArgs.Empty);
+				Assert.Empty(xml.xmlSettings.ChannelPublishFiles.FeedPublishFiles.Items);
 			}
+		}
+
+		[Fact]
+		public void TagWriterReportsAFileTooShortForATag()
+		{
+			string song = Path.Combine(dir, "short.mp3");
+			System.IO.File.WriteAllBytes(song, new byte[10]);
+			ArrayList tags = new ArrayList();
+			Assert.Single(Ui.ClosingMessageBoxes(() => new GrabMp3andPictureTags().MP3_WriteTags(song, ref tags)));
+			Assert.Equal(7, tags.Count);
+		}
+
+		[Fact]
+		public void PictureAddressBoxTakesAHostName()
+		{
+			ExtendedTextBox box = new ExtendedTextBox { Text = "http://www.example.com/cams/cam1.jpg" };
+			Assert.Equal("", Field<ErrorProvider>(box, "errorProvider").GetError(box));
 		}
 		static T Field<T>(object owner, string name)
 		{
@@ -133,6 +175,16 @@ namespace ChannelsAndFeeds.Tests
 				feed.checkBoxEnableDisableMobile.Checked = true;
 				Assert.Contains("cam7.jpg", System.IO.File.ReadAllText(web + "Pictures.html"));
 				Assert.Contains("cam7.jpg", System.IO.File.ReadAllText(web + "Pictures.wml"));
+
+				// A description edit reaches the mobile row; a cancelled one leaves both as they were.
+				ListView mobile = Field<ListView>(feed, "listViewMobile");
+				foreach (string label in new[] { "Seen", null })
+				{
+					typeof(ListView).GetMethod("OnBeforeLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new LabelEditEventArgs(0) });
+					typeof(ListView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new LabelEditEventArgs(0, label) });
+				}
+				Assert.Equal("Seen", list.Items[0].SubItems[6].Text);
+				Assert.Equal("Seen", mobile.Items[0].SubItems[6].Text);
 
 				list.Items[0].Selected = true;
 				Ui.Pump(() => false, 300);
