@@ -197,12 +197,14 @@ namespace AviWorksheet
 			IntPtr aviStream = IntPtr.Zero;
 			int err = 0;
 
+			AviInstruments.AVIFileInit ();
 			err = AviInstruments.AVIFileOpen (ref aviFile, fileName, 2, 0);
 			if ((err != 0)) {
 				throw new Exception("error for AVIFileOpen");
 			}
 			err = AviInstruments.AVIFileGetStream (aviFile, out aviStream, AviInstruments.streamtypeVIDEO, 0);
 			if ((err != 0)) {
+				AviInstruments.AVIFileRelease (aviFile);
 				throw new Exception(("Exception in AVIFileGetStream: " + err.ToString()));
 			}
 			// Start plus length gives the index one past the last frame. It equals the frame count
@@ -237,6 +239,7 @@ namespace AviWorksheet
 			int err = 0;
 			int aviFile = 0;
 			IntPtr aviStream = IntPtr.Zero;
+			AviInstruments.AVIFileInit ();
 			try {
 				File.SetAttributes (tmp, System.IO.FileAttributes.Normal);
 				File.Delete (tmp);
@@ -277,9 +280,9 @@ namespace AviWorksheet
 			opt.lpParms = IntPtr.Zero;
 			opt.lpFormat = IntPtr.Zero;
 			// The chosen options are copied out into the struct below and then handed back through
-			// the ref parameter.
+			// the ref parameter. They are not freed here: their format and parameter buffers go
+			// with them to the caller, who compresses with them later.
 			AviInstruments.AVISaveOptions (IntPtr.Zero, 3, 1, ref aviStream, ref opt);
-			AviInstruments.AVISaveOptionsFree (1, ref opt);
 			this.selectVideoCompressorFromDialog = opt.ToStruct ();
 			selectVideoCompressorFromDialog = this.selectVideoCompressorFromDialog;
 			if ((aviStream != IntPtr.Zero)) {
@@ -330,19 +333,19 @@ namespace AviWorksheet
 		}
 
 		/// <summary>
-		/// Must run before the first AddFrame: it records the first frame's size, dimensions and
-		/// bit depth, then creates the stream with them. Later frames are not checked against these
-		/// values.
+		/// Must run before the first AddFrame: it records the first frame's size and dimensions,
+		/// and the 24-bit depth that AddFrame writes, then creates the stream with them. Later
+		/// frames are not checked against these values.
 		/// </summary>
 		private void AddFrame_Init ()
 		{
-			BitmapData bitmapData = this.selectedFrame.LockBits(new Rectangle(0, 0, this.selectedFrame.Width, this.selectedFrame.Height), ImageLockMode.ReadOnly, this.selectedFrame.PixelFormat);
+			BitmapData bitmapData = this.selectedFrame.LockBits(new Rectangle(0, 0, this.selectedFrame.Width, this.selectedFrame.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
 			// Stride is padded to 4 bytes. For example, a 24bpp frame 101 pixels wide has a stride
 			// of 304, so a 50-row frame is 15200 bytes.
 			this.frameSize = (bitmapData.Stride * bitmapData.Height);
 			this.width = this.selectedFrame.Width;
 			this.height = this.selectedFrame.Height;
-			this.countBitsPerPixel = this.ConvertPixelFormatToBitCount(this.selectedFrame.PixelFormat);
+			this.countBitsPerPixel = this.ConvertPixelFormatToBitCount(bitmapData.PixelFormat);
 			this.selectedFrame.UnlockBits(bitmapData);
 			this.CreateStream();
 		}
@@ -352,8 +355,8 @@ namespace AviWorksheet
 			// Flips the bitmap vertically so its top-down rows become the bottom-up order of a
 			// positive-height DIB. The flip stays on selectedFrame.
 			this.selectedFrame.RotateFlip(RotateFlipType.RotateNoneFlipY);
-			// Locked as 24bpp whatever the source format, so the bytes written match the 24-bit
-			// header only when ConvertPixelFormatToBitCount gave 24.
+			// Locked as 24bpp whatever the source format, as AddFrame_Init locked the first frame
+			// for the header.
 			BitmapData bitmapData = this.selectedFrame.LockBits(new Rectangle(0, 0, this.selectedFrame.Width, this.selectedFrame.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);				
 			// countFrames is the write position, so frames land in call order starting at 0.
 			int err = AviInstruments.AVIStreamWrite((isCompressedAviStream ? compressedAviStream : uncompressedAviStream), this.countFrames, 1, bitmapData.Scan0, (bitmapData.Stride * bitmapData.Height), 0, 0, 0);
@@ -410,21 +413,25 @@ namespace AviWorksheet
 		{
 			int err = 0;
 			AviInstruments.AVICOMPRESSOPTIONS opts;
+			AviInstruments.AVICOMPRESSOPTIONS_CLASS opt = null;
 			// With no dialog, selectVideoCompressorFromDialog is used; if it was never set it
 			// stays at its default value.
 			if ((this.isVideoCompressorDialog == false)) {
 				opts = this.selectVideoCompressorFromDialog;
 			}
 			else {
-				AviInstruments.AVICOMPRESSOPTIONS_CLASS opt = new AviInstruments.AVICOMPRESSOPTIONS_CLASS();
+				opt = new AviInstruments.AVICOMPRESSOPTIONS_CLASS();
 				opt.fccType = (uint)AviInstruments.streamtypeVIDEO;
 				opt.lpParms = IntPtr.Zero;
 				opt.lpFormat = IntPtr.Zero;
 				AviInstruments.AVISaveOptions(IntPtr.Zero, 3, 1, ref uncompressedAviStream, ref opt);
-				AviInstruments.AVISaveOptionsFree(1, ref opt);
 				opts = opt.ToStruct();
 			}
 			err = AviInstruments.AVIMakeCompressedStream (out compressedAviStream, uncompressedAviStream, ref opts, 0);
+			// The chosen format and parameters are freed only once the compressor has taken them.
+			if ((opt != null)) {
+				AviInstruments.AVISaveOptionsFree(1, ref opt);
+			}
 			if ((err != 0)) {
 				throw new Exception("Exception in AVIMakeCompressedStream: " + err.ToString());
 			}
@@ -519,6 +526,9 @@ namespace AviWorksheet
 			// It is read as memory through err.
 			IntPtr err = AviInstruments.AVIStreamGetFrame(this.getFrameObject_old, (count + position));
 			AviInstruments.BITMAPINFOHEADER hdr = default(AviInstruments.BITMAPINFOHEADER);
+			if ((err == IntPtr.Zero)) {
+				throw new Exception("Exception in VideoStreamGetFrame");
+			}
 			hdr = ((AviInstruments.BITMAPINFOHEADER)(Marshal.PtrToStructure(err, hdr.GetType())));
 			if ((hdr.biSizeImage < 1)) {
 				throw new Exception("Exception in VideoStreamGetFrame");
@@ -545,6 +555,7 @@ namespace AviWorksheet
 				infoheader[i] = (byte)Marshal.ReadByte(new IntPtr(pos));
 				pos++;
 			}
+			Marshal.FreeHGlobal(ip);
 			AviInstruments.BITMAPFILEHEADER bfh = default(AviInstruments.BITMAPFILEHEADER);
 			// 0x4D42 is "BM" in little-endian. A file header is written in front of the DIB so
 			// Image.FromStream can decode it as a .bmp.
@@ -556,7 +567,8 @@ namespace AviWorksheet
 			if ((hdr.biBitCount < 16)) {
 				bfh.bfOffBits = (bfh.bfOffBits + AviInstruments.PALETTE_SIZE);
 			}
-			// The stream stays open until the new Bitmap is built, and it is closed right after.
+			// The Bitmap is read from the start of the stream, and needs the stream as long as it
+			// lives, so the stream is left open for the garbage collector to take with it.
 			BinaryWriter bw = new BinaryWriter(new MemoryStream());
 			bw.Write(bfh.bfType);
 			bw.Write(bfh.bfSize);
@@ -568,19 +580,19 @@ namespace AviWorksheet
 			if ((selectedFrame != null)) {
 				selectedFrame.Dispose();
 			}
+			bw.BaseStream.Position = 0;
 			selectedFrame = ((Bitmap)(System.Drawing.Image.FromStream(bw.BaseStream)));
 			// libgdiplus reads a .bmp at 0 dpi, where ResizeSelectedFrame's SetResolution fails;
 			// GDI+ on Windows reads these frames at 96 dpi.
 			if ((selectedFrame.HorizontalResolution == 0)) {
 				selectedFrame.SetResolution(96, 96);
 			}
-			bw.Close();
 		}
 
 		/// <summary>
 		/// Releases every handle and the current frame, then replaces fileName with the temp file.
-		/// Each step ignores its own errors, so a failed move can leave the original deleted with
-		/// the temp file in its place.
+		/// Each release ignores its own errors; a failed replace is thrown, with the original
+		/// still in place.
 		/// </summary>
 		public void Close ()
 		{
@@ -639,11 +651,12 @@ namespace AviWorksheet
 			}
 			catch {
 			}
-			try {
-				File.Delete(this.fileName);
-				File.Move((this.fileName + "_Temp.avi"), this.fileName);
+			AviInstruments.AVIFileExit();
+			if (File.Exists(this.fileName)) {
+				File.Replace((this.fileName + "_Temp.avi"), this.fileName, null);
 			}
-			catch {
+			else {
+				File.Move((this.fileName + "_Temp.avi"), this.fileName);
 			}
 		}
 	}

@@ -136,6 +136,18 @@ namespace ChannelsAndFeeds.Tests
 			Assert.Equal(new byte[] { 0, 0, 255 }, new ArraySegment<byte>(bytes, first + 8 + middle, 3));
 			Assert.Equal(new byte[] { 255, 0, 0 }, new ArraySegment<byte>(bytes, second + 8 + middle, 3));
 		}
+
+		[Fact]
+		public void AFrameKeptAtItsOwnSizeIsWrittenWithA24BitHeader()
+		{
+			// Width and height 0 keep the frame as it is: here a 32-bit bitmap, written as 24-bit rows.
+			string avi = Path.Combine(NewFolder(), "cam.avi");
+			Bitmap red = Filled(40, 30, Color.Red);
+			new AviWork(avi, ref red, 0, 0, 5, false, false);
+			string figures = "";
+			new AviWork(avi, ref figures);
+			Assert.Contains("Frame Size: 3600\r\nBits Per Pixel: 24", figures);
+		}
 	}
 
 	/// <summary>A small FTP server on this machine for one user: passive downloads of the Files (by file name).</summary>
