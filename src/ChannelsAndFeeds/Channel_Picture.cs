@@ -413,12 +413,11 @@ namespace ChannelsAndFeeds
 				this.items[i].buttonPictureBoxOriginalSize.Text = "Original Size - " + items[i].Width + "x" + items[i].Height;
 				this.items[i].numericUpDownWidth.Value = items[i].Width;
 				this.items[i].numericUpDownHeight.Value = items[i].Height;
-				// This assignment runs outside the try, so a refresh value the control rejects
-				// throws here before the fallback to 60 below can run. A value of 0 is set first
-				// and then replaced with 60.
-				this.items[i].numericUpDownRefresh.Value = items[i].Refresh;
+				// A refresh value the control rejects, 0 among them, falls back to 60 through the
+				// catch.
 				try
 				{
+					this.items[i].numericUpDownRefresh.Value = items[i].Refresh;
 					if (items[i].Refresh != 0)
 					{
 						this.items[i].numericUpDownRefresh.Value = items[i].Refresh;

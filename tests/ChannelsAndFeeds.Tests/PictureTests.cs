@@ -97,6 +97,17 @@ namespace ChannelsAndFeeds.Tests
 		}
 
 		[Fact]
+		public void ASavedRefreshOf0GivesEveryFeed60()
+		{
+			var xml = new XmlSerialization();
+			xml.LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(Path.GetTempFileName());
+			FeedPicture saved = xml.xmlSettings.ChannelsPicture[0].Items[0];
+			saved.Refresh = 0;
+			Channel_Picture channel = new Channel_Picture(0, new[] { saved, saved }, ref xml);
+			Assert.Equal(60, channel.items[1].numericUpDownRefresh.Value);
+		}
+
+		[Fact]
 		public void FtpClientDownloadsAndARefusedLoginThrows()
 		{
 			using (TestFtpServer server = new TestFtpServer("user", "secret"))
