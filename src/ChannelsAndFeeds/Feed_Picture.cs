@@ -34,6 +34,7 @@ namespace ChannelsAndFeeds {
         /// </summary>
         Bitmap imageSave = null;//For Change Size Runtime By User
         Thread threadSecond = null;
+        SynchronizationContext windowThread;
         public System.Windows.Forms.Timer timerRefresh;
         AviWork                                 aw=null;//Creating avi file
         AviInstruments.AVICOMPRESSOPTIONS selectVideoCompressorFromDialog;
@@ -89,6 +90,7 @@ namespace ChannelsAndFeeds {
             getPaths = new FilesAndPaths();
 
             timerRefresh = null;
+            windowThread = SynchronizationContext.Current;
         }
 
         /// <summary>
@@ -96,6 +98,9 @@ namespace ChannelsAndFeeds {
         /// </summary>
         protected override void Dispose(bool disposing) {
             if (disposing) {
+                if (timerRefresh != null) {
+                    timerRefresh.Dispose();
+                }
                 if (components != null) {
                     components.Dispose();
                 }
@@ -658,9 +663,11 @@ namespace ChannelsAndFeeds {
                     timerRefresh.Dispose();
                     timerRefresh = null;
                 }
-                if (threadSecond != null) {
-                    if (threadSecond.IsAlive) {
-                        threadSecond.Abort();
+                // The worker clears threadSecond when it ends, so it is read once.
+                Thread thread = threadSecond;
+                if (thread != null) {
+                    if (thread.IsAlive) {
+                        thread.Abort();
                     }
                     threadSecond = null;
                 }
@@ -673,7 +680,8 @@ namespace ChannelsAndFeeds {
         /// thread is still alive is skipped.
         /// </summary>
         void Feed_PictureThreadTimer_Tick(object sender, System.EventArgs e) {
-            if (this.threadSecond == null) {
+            Thread thread = this.threadSecond;
+            if (thread == null) {
                 try {
                     this.threadSecond = new Thread(new ThreadStart(timerRefresh_ThreadSecond));
                     this.threadSecond.Start();
@@ -685,7 +693,7 @@ namespace ChannelsAndFeeds {
                     GC.Collect();
                 }
             }
-            else if (this.threadSecond.IsAlive == false) {
+            else if (thread.IsAlive == false) {
                 try {
                     this.threadSecond = new Thread(new ThreadStart(timerRefresh_ThreadSecond));
                     this.threadSecond.Start();
@@ -717,9 +725,13 @@ namespace ChannelsAndFeeds {
                     webRequest.Method = "GET";
                     response = webRequest.GetResponse();
                     stream = response.GetResponseStream();
-                    tempImage = Image.FromStream(stream);
-                    stream.Close();
-                    response.Close();
+                    try {
+                        tempImage = Image.FromStream(stream);
+                    }
+                    finally {
+                        stream.Close();
+                        response.Close();
+                    }
                 }
                 else {
                     // Space-separated FTP settings: one token logs in anonymously, two tokens give
@@ -752,61 +764,87 @@ namespace ChannelsAndFeeds {
                     FtpClient client = new FtpClient(fourthFtpString_1, thirdFtpString, fourthFtpString);
                     client.Login();
                     client.BinaryMode = true;
-                    // Every download reuses the same temporary file in the install directory. It
-                    // is read back into an Image and then deleted, and a failed delete is ignored.
-                    client.Download(fourthFtpString_2,getPaths.installedDirectory+"ftpTempPicture");
+                    // Every download of this feed reuses its own temporary file in the install
+                    // directory. It is read back into an Image and then deleted, and a failed
+                    // delete is ignored.
+                    client.Download(fourthFtpString_2,getPaths.installedDirectory+"ftpTempPicture"+indexChannel_Picture+"_"+indexFeed_Picture);
                     client.Close();
-                    FileStream ftpFileStream = new FileStream(getPaths.installedDirectory + "ftpTempPicture", FileMode.Open);
-                    tempImage = Image.FromStream(ftpFileStream);
-                    ftpFileStream.Close();
+                    FileStream ftpFileStream = new FileStream(getPaths.installedDirectory + "ftpTempPicture"+indexChannel_Picture+"_"+indexFeed_Picture, FileMode.Open);
                     try {
-                        File.Delete(getPaths.installedDirectory + "ftpTempPicture");
+                        tempImage = Image.FromStream(ftpFileStream);
+                    }
+                    finally {
+                        ftpFileStream.Close();
+                    }
+                    try {
+                        File.Delete(getPaths.installedDirectory + "ftpTempPicture"+indexChannel_Picture+"_"+indexFeed_Picture);
                     }
                     catch { }
                 }
 
-                if (scaleImage != null) {
-                    scaleImage.Dispose();
-                    scaleImage = null;
-                }
                 // libgdiplus reads a picture that gives no resolution at 0 dpi, where GDI+ reads
                 // 96, and ResizeNewImage's SetResolution refuses 0.
                 if (tempImage.HorizontalResolution == 0) {
                     ((Bitmap)tempImage).SetResolution(96, 96);
                 }
-                scaleImage = (Image)tempImage.Clone();
-                scaleImage.Save(getPaths.installedDirectory + "WebServer" + Path.DirectorySeparatorChar + ((this.textBoxUrl.Text.Remove(0, this.textBoxUrl.Text.LastIndexOf("/"))).Trim('/','.')));
-                buttonPictureBoxOriginalSize.Text = "Original Size - " + tempImage.Width + "x" + tempImage.Height;
-                // When the download already matches the box size, no resampling is done. The box
-                // and imageSave each get their own clone, so disposing one never invalidates the
-                // other.
-                if(tempImage.Width==pictureBox.Width && tempImage.Height == pictureBox.Height) {
-                    if(pictureBox.Image!=null) {
-                        pictureBox.Image.Dispose();
-                        pictureBox.Image=null;
-                    }
-                    pictureBox.Image = (Image)tempImage.Clone();
-                    if(imageSave!=null) {
-                        imageSave.Dispose();
-                        imageSave = null;
-                    }
-                    imageSave = (Bitmap)tempImage.Clone();
-                }
-                else {
-                    ResizeNewImage(tempImage);
-                    tempImage.Dispose();
-                    tempImage = null;
-                }
+                // The pictures and the controls belong to the window's thread, where the size
+                // boxes rescale the pictures too: the download is handed there, in order with the
+                // marker changes below, and the AVI gets its own copy of it.
+                Bitmap bm = radioButtonSaveInAviYes.Checked ? (Bitmap)tempImage.Clone() : null;
+                this.PostToWindowThread(delegate {
+                    try {
+                        if (scaleImage != null) {
+                            scaleImage.Dispose();
+                            scaleImage = null;
+                        }
+                        scaleImage = (Image)tempImage.Clone();
+                        scaleImage.Save(getPaths.installedDirectory + "WebServer" + Path.DirectorySeparatorChar + ((this.textBoxUrl.Text.Remove(0, this.textBoxUrl.Text.LastIndexOf("/"))).Trim('/','.')));
+                        buttonPictureBoxOriginalSize.Text = "Original Size - " + tempImage.Width + "x" + tempImage.Height;
+                        // When the download already matches the box size, no resampling is done.
+                        // The box and imageSave each get their own clone, so disposing one never
+                        // invalidates the other.
+                        if(tempImage.Width==pictureBox.Width && tempImage.Height == pictureBox.Height) {
+                            if(pictureBox.Image!=null) {
+                                pictureBox.Image.Dispose();
+                                pictureBox.Image=null;
+                            }
+                            pictureBox.Image = (Image)tempImage.Clone();
+                            if(imageSave!=null) {
+                                imageSave.Dispose();
+                                imageSave = null;
+                            }
+                            imageSave = (Bitmap)tempImage.Clone();
+                            tempImage.Dispose();
+                        }
+                        else {
+                            ResizeNewImage(tempImage);
+                            tempImage.Dispose();
+                            tempImage = null;
+                        }
 
-                if (comboBoxSaveInPictures.Text.CompareTo("No") != 0) {
-                    SaveNewImage();
-                }
+                        if (comboBoxSaveInPictures.Text.CompareTo("No") != 0) {
+                            SaveNewImage();
+                        }
+                        // After the picture is shown and saved the marker is hidden and the
+                        // tooltips describe the last good picture; an AVI failure below shows the
+                        // marker again.
+                        labelError.BackColor=this.BackColor;
+                        labelError.Visible=false;
+                        toolTip.SetToolTip(labelError, "This is the Last Successful Update of Picture for the Moment");
+                        toolTip.SetToolTip(pictureBox, "This is the Last Successful Update of Picture for the Moment");
+                    }
+                    catch(Exception e) {
+                        labelError.BackColor = e is IOException ? Color.DeepSkyBlue : Color.LightGoldenrodYellow;
+                        labelError.Visible = true;
+                        toolTip.SetToolTip(labelError, "Error: " + e.Message);
+                        toolTip.SetToolTip(pictureBox, "Error: " + e.Message);
+                    }
+                });
                 if (radioButtonSaveInAviYes.Checked) {
                     try {
-                        this.checkBoxEnableDisable.Enabled = false;
+                        this.PostToWindowThread(delegate { this.checkBoxEnableDisable.Enabled = false; });
                         string pathCompare = "";
                         string compare = "";
-                        Bitmap bm = (Bitmap)pictureBox.Image.Clone();
                         try {
                             FileInfo fiPath1 = new FileInfo(this.saveInAviPath + textBoxTitle.Text + ".avi");
                             // The size limit is in decimal megabytes, so 50 means 50,000,000
@@ -847,19 +885,21 @@ namespace ChannelsAndFeeds {
                             isExistSelectVideoCompressorFromDilag = true;
                             // Switching the choice to "2.Previous" makes later frames reuse the
                             // options picked just now instead of asking again.
-                            comboBoxCompressor.Text = "2.Previous";
+                            this.PostToWindowThread(delegate { comboBoxCompressor.Text = "2.Previous"; });
                         }
                         currentOpenedAviFile = "";
                         currentOpenedAviFile = pathCompare;
                         // This overload writes a description of the AVI file into compare, which
                         // is then appended to the compressor and size tooltips.
                         aw = new AviWork(pathCompare, ref compare);
-                        toolTip.SetToolTip(labelCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + compare);
-                        toolTip.SetToolTip(comboBoxCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + compare);
-                        toolTip.SetToolTip(labelSizeOfAvi,"Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n"+compare);
-                        toolTip.SetToolTip(numericUpDownSizeOfAvi, "Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n" + compare);
+                        this.PostToWindowThread(delegate {
+                            toolTip.SetToolTip(labelCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + compare);
+                            toolTip.SetToolTip(comboBoxCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + compare);
+                            toolTip.SetToolTip(labelSizeOfAvi,"Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n"+compare);
+                            toolTip.SetToolTip(numericUpDownSizeOfAvi, "Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n" + compare);
+                        });
                         currentOpenedAviFile = "";
-                        this.checkBoxEnableDisable.Enabled = true;
+                        this.PostToWindowThread(delegate { this.checkBoxEnableDisable.Enabled = true; });
                     }
                     catch (Exception exAvi) {
                         // Both temporary AVI files are made writable and deleted. Each step is
@@ -874,103 +914,112 @@ namespace ChannelsAndFeeds {
                             File.Delete("c:\\_temp_123454321ff43211.avi");
                         }
                         catch { }
-                        labelError.BackColor = Color.Magenta;
-                        labelError.Visible = true;
-                        toolTip.SetToolTip(labelError, "Error: " + exAvi.Message);
-                        toolTip.SetToolTip(pictureBox, "Error: " + exAvi.Message);
+                        this.PostToWindowThread(delegate {
+                            labelError.BackColor = Color.Magenta;
+                            labelError.Visible = true;
+                            toolTip.SetToolTip(labelError, "Error: " + exAvi.Message);
+                            toolTip.SetToolTip(pictureBox, "Error: " + exAvi.Message);
+                        });
                     }
                 }
-                // After a completed refresh the marker is hidden and the tooltips describe the
-                // last good picture.
-                labelError.BackColor=this.BackColor;
-                labelError.Visible=false;
-                toolTip.SetToolTip(labelError, "This is the Last Successful Update of Picture for the Moment");
-                toolTip.SetToolTip(pictureBox, "This is the Last Successful Update of Picture for the Moment");
             }
             catch (System.Net.WebException exWeb) {
-                // Each network failure status gets its own marker colour. Blue is shared by
-                // connect and secure-channel failures.
-                switch(exWeb.Status) {
-                case WebExceptionStatus.ConnectFailure:
-                    labelError.BackColor = Color.Blue;
-                    break;
-                case WebExceptionStatus.ConnectionClosed:
-                    labelError.BackColor = Color.Pink;
-                    break;
-                case WebExceptionStatus.KeepAliveFailure:
-                    labelError.BackColor = Color.Purple;
-                    break;
-                case WebExceptionStatus.MessageLengthLimitExceeded:
-                    labelError.BackColor = Color.Orange;
-                    break;
-                case WebExceptionStatus.NameResolutionFailure:
-                    labelError.BackColor = Color.Red;
-                    break;
-                case WebExceptionStatus.Pending:
-                    labelError.BackColor = Color.Violet;
-                    break;
-                case WebExceptionStatus.PipelineFailure:
-                    labelError.BackColor = Color.Yellow;
-                    break;
-                case WebExceptionStatus.ProtocolError:
-                    labelError.BackColor = Color.Gold;
-                    break;
-                case WebExceptionStatus.ProxyNameResolutionFailure:
-                    labelError.BackColor = Color.Cyan;
-                    break;
-                case WebExceptionStatus.ReceiveFailure:
-                    labelError.BackColor = Color.Coral;
-                    break;
-                case WebExceptionStatus.RequestCanceled:
-                    labelError.BackColor = Color.Brown;
-                    break;
-                case WebExceptionStatus.SecureChannelFailure:
-                    labelError.BackColor = Color.Blue;
-                    break;
-                case WebExceptionStatus.SendFailure:
-                    labelError.BackColor = Color.Bisque;
-                    break;
-                case WebExceptionStatus.ServerProtocolViolation:
-                    labelError.BackColor = Color.Aqua;
-                    break;
-                // Success resets the marker to the control background.
-                case WebExceptionStatus.Success:
-                    labelError.BackColor = this.BackColor;
-                    break;
-                case WebExceptionStatus.Timeout:
-                    labelError.BackColor=Color.Plum;
-                    break;
-                case WebExceptionStatus.TrustFailure:
-                    labelError.BackColor=Color.Salmon;
-                    break;
-                case WebExceptionStatus.UnknownError:
-                    labelError.BackColor=Color.Tan;
-                    break;
-                default:
-                    labelError.BackColor=Color.YellowGreen;
-                    break;
-                }
+                this.PostToWindowThread(delegate {
+                    // Each network failure status gets its own marker colour. Blue is shared by
+                    // connect and secure-channel failures.
+                    switch(exWeb.Status) {
+                    case WebExceptionStatus.ConnectFailure:
+                        labelError.BackColor = Color.Blue;
+                        break;
+                    case WebExceptionStatus.ConnectionClosed:
+                        labelError.BackColor = Color.Pink;
+                        break;
+                    case WebExceptionStatus.KeepAliveFailure:
+                        labelError.BackColor = Color.Purple;
+                        break;
+                    case WebExceptionStatus.MessageLengthLimitExceeded:
+                        labelError.BackColor = Color.Orange;
+                        break;
+                    case WebExceptionStatus.NameResolutionFailure:
+                        labelError.BackColor = Color.Red;
+                        break;
+                    case WebExceptionStatus.Pending:
+                        labelError.BackColor = Color.Violet;
+                        break;
+                    case WebExceptionStatus.PipelineFailure:
+                        labelError.BackColor = Color.Yellow;
+                        break;
+                    case WebExceptionStatus.ProtocolError:
+                        labelError.BackColor = Color.Gold;
+                        break;
+                    case WebExceptionStatus.ProxyNameResolutionFailure:
+                        labelError.BackColor = Color.Cyan;
+                        break;
+                    case WebExceptionStatus.ReceiveFailure:
+                        labelError.BackColor = Color.Coral;
+                        break;
+                    case WebExceptionStatus.RequestCanceled:
+                        labelError.BackColor = Color.Brown;
+                        break;
+                    case WebExceptionStatus.SecureChannelFailure:
+                        labelError.BackColor = Color.Blue;
+                        break;
+                    case WebExceptionStatus.SendFailure:
+                        labelError.BackColor = Color.Bisque;
+                        break;
+                    case WebExceptionStatus.ServerProtocolViolation:
+                        labelError.BackColor = Color.Aqua;
+                        break;
+                    // Success resets the marker to the control background.
+                    case WebExceptionStatus.Success:
+                        labelError.BackColor = this.BackColor;
+                        break;
+                    case WebExceptionStatus.Timeout:
+                        labelError.BackColor=Color.Plum;
+                        break;
+                    case WebExceptionStatus.TrustFailure:
+                        labelError.BackColor=Color.Salmon;
+                        break;
+                    case WebExceptionStatus.UnknownError:
+                        labelError.BackColor=Color.Tan;
+                        break;
+                    default:
+                        labelError.BackColor=Color.YellowGreen;
+                        break;
+                    }
 
-                labelError.Visible=true;
-                toolTip.SetToolTip(labelError, "Error: " + exWeb.Status);
-                toolTip.SetToolTip(pictureBox, "Error: " + exWeb.Message);
+                    labelError.Visible=true;
+                    toolTip.SetToolTip(labelError, "Error: " + exWeb.Status);
+                    toolTip.SetToolTip(pictureBox, "Error: " + exWeb.Message);
+                });
             }
             catch (System.IO.IOException exStream) {
-                labelError.BackColor = Color.DeepSkyBlue;
-                labelError.Visible = true;
-                toolTip.SetToolTip(labelError, "Error: " + exStream.Message);
-                toolTip.SetToolTip(pictureBox, "Error: " + exStream.Message);
+                this.PostToWindowThread(delegate {
+                    labelError.BackColor = Color.DeepSkyBlue;
+                    labelError.Visible = true;
+                    toolTip.SetToolTip(labelError, "Error: " + exStream.Message);
+                    toolTip.SetToolTip(pictureBox, "Error: " + exStream.Message);
+                });
             }
             catch(Exception e) {
-                labelError.BackColor = Color.LightGoldenrodYellow;
-                labelError.Visible = true;
-                toolTip.SetToolTip(labelError, "Error: " + e.Message);
-                toolTip.SetToolTip(pictureBox, "Error: " + e.Message);
+                this.PostToWindowThread(delegate {
+                    labelError.BackColor = Color.LightGoldenrodYellow;
+                    labelError.Visible = true;
+                    toolTip.SetToolTip(labelError, "Error: " + e.Message);
+                    toolTip.SetToolTip(pictureBox, "Error: " + e.Message);
+                });
             }
-            this.checkBoxEnableDisable.Enabled = true;
+            this.PostToWindowThread(delegate { this.checkBoxEnableDisable.Enabled = true; });
             // Clearing the reference lets the next tick start a new download thread.
             this.threadSecond = null;
             GC.Collect();
+        }
+
+        // The pictures, the boxes and the marker belong to the window's thread, the one that made
+        // this feed: the worker posts its work there, in order, even while this feed's tab has no
+        // window yet.
+        private void PostToWindowThread(MethodInvoker work) {
+            this.windowThread.Post(delegate { work(); } , null);
         }
 
         /// <summary>
@@ -998,6 +1047,7 @@ namespace ChannelsAndFeeds {
                     imageSave = null;
                 }
                 imageSave = (Bitmap)resizeBitmap.Clone();
+                resizeBitmap.Dispose();
                 GC.Collect();
             }
             catch {}

@@ -54,6 +54,9 @@ namespace ChannelsAndFeeds.Tests
 			xml.LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(Path.GetTempFileName());
 			Channel_Picture channel = new Channel_Picture(0, xml.xmlSettings.ChannelsPicture[0].Items, ref xml);
 			Feed_Picture feed = channel.items[0];
+			// The worker hands the picture and the controls to this, the window's, thread.
+			List<Thread> threads = new List<Thread>();
+			feed.buttonPictureBoxOriginalSize.TextChanged += delegate { threads.Add(Thread.CurrentThread); };
 			using (TestHttpServer server = new TestHttpServer())
 			{
 				server.Files["cam.jpg"] = Jpeg(64, 48);
@@ -64,10 +67,11 @@ namespace ChannelsAndFeeds.Tests
 				feed.radioButtonSaveInAviYes.Checked = true;
 				feed.saveInAviPath = dir + "\\";
 				feed.checkBoxEnableDisable.Checked = true;
-				Assert.True(Ui.Pump(() => File.Exists(Path.Combine(dir, "Cam.avi")) && feed.checkBoxEnableDisable.Enabled));
+				Assert.True(Ui.Pump(() => File.Exists(Path.Combine(dir, "Cam.avi")) && feed.pictureBox.Image != null && feed.checkBoxEnableDisable.Enabled));
 				feed.checkBoxEnableDisable.Checked = false;
 			}
 			Assert.Equal("Original Size - 64x48", feed.buttonPictureBoxOriginalSize.Text);
+			Assert.Equal(new[] { Thread.CurrentThread }, threads);
 			Assert.Equal(new Size(100, 80), feed.pictureBox.Image.Size);
 			Assert.True(File.Exists(paths.installedDirectory + "WebServer/cam.jpg"));
 			Assert.Single(Directory.GetFiles(dir, "*_Cam.jpg"));
@@ -82,6 +86,27 @@ namespace ChannelsAndFeeds.Tests
 			File.Delete(paths.fileXmlSettings);
 			Assert.Equal(feed.textBoxUrl.Text, saved.xmlSettings.ChannelsPicture[0].Items[0].Url);
 			Assert.True(saved.xmlSettings.ChannelsPicture[0].Items[0].SaveInAvi);
+		}
+
+		[Fact]
+		public void AnAviThatCannotBeWrittenKeepsItsMagentaMarker()
+		{
+			var xml = new XmlSerialization();
+			xml.LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(Path.GetTempFileName());
+			Feed_Picture feed = new Channel_Picture(0, xml.xmlSettings.ChannelsPicture[0].Items, ref xml).items[0];
+			System.Windows.Forms.Control marker = feed.Controls.Find("labelError", true)[0];
+			using (TestHttpServer server = new TestHttpServer())
+			{
+				server.Files["cam.jpg"] = Jpeg(64, 48);
+				feed.textBoxUrl.Text = server.Url + "cam.jpg";
+				feed.radioButtonSaveInAviYes.Checked = true;
+				feed.saveInAviPath = Path.Combine(NewFolder(), "gone") + "\\";
+				feed.checkBoxEnableDisable.Checked = true;
+				Ui.Pump(() => marker.BackColor == Color.Magenta);
+				Ui.Pump(() => false, 1000);
+				feed.checkBoxEnableDisable.Checked = false;
+			}
+			Assert.Equal(Color.Magenta, marker.BackColor);
 		}
 
 		[Fact]
