@@ -1221,7 +1221,7 @@ namespace ChannelsAndFeeds
 			{
 				httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(this.textBoxUrl.Text);
 				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-				readTextFile = new StreamReader(httpWebResponse.GetResponseStream() , System.Text.Encoding.ASCII);
+				readTextFile = new StreamReader(httpWebResponse.GetResponseStream() , System.Text.Encoding.UTF8);
 
 				//For wrigint Source of that URL
 				writeTextFile = new StreamWriter(getPaths.installedDirectory + @"\WebServer\ChannelRss-" + (this.indexChannel_Rss+1) + "_FeedRss-" + (this.indexFeed_Rss+1) , false);
@@ -1300,7 +1300,7 @@ namespace ChannelsAndFeeds
 		
 		private void treeView_DoubleClick(object sender, System.EventArgs e)
 		{
-			if(this.treeView.SelectedNode.Nodes.Count == 0)
+			if(this.treeView.SelectedNode != null && this.treeView.SelectedNode.Nodes.Count == 0)
 			{
 				if(this.treeView.SelectedNode.Index == 0)
 				{

@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ChannelsAndFeeds;
@@ -75,6 +77,23 @@ namespace ChannelsAndFeeds.Tests
 				Assert.True(Ui.Pump(() => feed.buttonRefresh.Enabled));
 				Assert.Equal(2, feed.treeView.Nodes.Count);
 				Assert.DoesNotContain("<title>Three</title>", File.ReadAllText(cache));
+				window.Close();
+			}
+		}
+
+		[Fact]
+		public void NonAsciiLettersAreCachedAndShownAndADoubleClickWithNoNodeSelectedDoesNothing()
+		{
+			using (TestHttpServer server = new TestHttpServer())
+			{
+				server.Files["feed.xml"] = Encoding.UTF8.GetBytes(Feed.Replace("Local News", "Café Zürich"));
+				Form window;
+				Feed_Rss feed = Enable(server.Url + "feed.xml", out window);
+				Assert.Equal("Café Zürich", feed.textBoxTitle.Text);
+				Assert.Contains("<title>Café Zürich</title>", File.ReadAllText(cache));
+
+				feed.treeView.SelectedNode = null;
+				typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feed.treeView, new object[] { EventArgs.Empty });
 				window.Close();
 			}
 		}
