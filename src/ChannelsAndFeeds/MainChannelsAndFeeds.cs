@@ -422,7 +422,13 @@ namespace ChannelsAndFeeds
 				}
 				this.tabControl.Controls.AddRange(this.channel_Rss);
 			}
-			catch{}
+			catch
+			{
+				// A channel that the settings can't build makes the caller build the defaults; the channels built so far go.
+				for(uint built = 0; built < i; built++)
+					this.channel_Rss[built].Dispose();
+				throw;
+			}
 			//Second - open all Picture Feeds
 			uint q = 0;
 			try
@@ -435,7 +441,12 @@ namespace ChannelsAndFeeds
 				}
 				this.tabControl.Controls.AddRange(this.channel_Picture);
 			}
-			catch{}
+			catch
+			{
+				for(uint built = 0; built < q; built++)
+					this.channel_Picture[built].Dispose();
+				throw;
+			}
 
 			try
 			{
@@ -563,6 +574,9 @@ namespace ChannelsAndFeeds
 					}
 					catch{}
 
+					// The tabs that a failed build added go, so the defaults' tabs are not added beside them.
+					while(this.tabControl.Controls.Count > 0)
+						this.tabControl.Controls[0].Dispose();
 					xmlSerialize.LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(getPaths.fileXmlSettings);
 					MakeAllControls();
 					tabControl_Create_ContextMenu();

@@ -49,6 +49,23 @@ namespace ChannelsAndFeeds.Tests
 		}
 
 		[Fact]
+		public void ChannelCountsThatTheSettingsDoNotHoldGiveTheDefaultTabsOnce()
+		{
+			new XmlSerialization().LoadDefaultSettingsIntoValuesIfSomeErrorOccureAndSaveInFile(settings);
+			string defaults = File.ReadAllText(settings);
+			foreach (string kind in new[] { "Rss", "Picture" })
+			{
+				File.WriteAllText(settings, defaults.Replace("<" + kind + ">1</" + kind + ">", "<" + kind + ">2</" + kind + ">"));
+				using (Form window = new Form())
+				{
+					string[] messages;
+					TabControl tabs = Attach(window, new MainChannelsAndFeeds(), out messages);
+					Assert.Equal(allTabs, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+				}
+			}
+		}
+
+		[Fact]
 		public void SettingsThatAreNotXmlAreReportedAndReplacedWithTheDefaults()
 		{
 			File.WriteAllText(settings, "not xml");
