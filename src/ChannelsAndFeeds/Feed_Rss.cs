@@ -70,6 +70,16 @@ namespace ChannelsAndFeeds
 				{
 					components.Dispose();
 				}
+				// The refresh timer and the download are not among the components: they stop with the feed.
+				if(this.timerRefresh != null)
+				{
+					this.timerRefresh.Dispose();
+				}
+				Thread download = this.threadSecond;
+				if(download != null)
+				{
+					download.Abort();
+				}
 			}
 			base.Dispose( disposing );
 		}
