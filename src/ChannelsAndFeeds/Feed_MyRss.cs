@@ -408,7 +408,7 @@ namespace ChannelsAndFeeds
 					}
 				}
 			}
-            else
+            else if(e.KeyCode == Keys.Delete)
             {
                 System.Windows.Forms.MessageBox.Show("You must select some Channel or Item to delete it!", "Error is occure:");
 			}
