@@ -560,7 +560,7 @@ namespace ChannelsAndFeeds
 										this.textBoxDescription.Text = this.textBoxDescription.Text + AddToDescription;
 										this.textBoxDescription.Text = this.textBoxDescription.Text.Replace("\n" , " ");
 										this.textBoxDescription.Text = this.textBoxDescription.Text.Replace("\r" , " ");
-										treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxDescription.Text);
+										this.textBoxDescription.Text = treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxDescription.Text);
 										this.progressBar.Value = (int)(reader.BaseStream.Position);
 										break;
 									}
@@ -570,7 +570,7 @@ namespace ChannelsAndFeeds
 										this.textBoxDescription.Text = this.textBoxDescription.Text + AddToDescription;
 										this.textBoxDescription.Text = this.textBoxDescription.Text.Replace("\n" , " ");
 										this.textBoxDescription.Text = this.textBoxDescription.Text.Replace("\r" , " ");
-										treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxDescription.Text);
+										this.textBoxDescription.Text = treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxDescription.Text);
 										this.progressBar.Value = (int)(reader.BaseStream.Position);
 										break;
 									}
@@ -580,7 +580,7 @@ namespace ChannelsAndFeeds
 										this.textBoxDescription.Text = this.textBoxDescription.Text + AddToDescription;
 										this.textBoxDescription.Text = this.textBoxDescription.Text.Replace("\n" , " ");
 										this.textBoxDescription.Text = this.textBoxDescription.Text.Replace("\r" , " ");
-										treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxDescription.Text);
+										this.textBoxDescription.Text = treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxDescription.Text);
 										this.progressBar.Value = (int)(reader.BaseStream.Position);
 										break;
 									}
@@ -623,7 +623,7 @@ namespace ChannelsAndFeeds
 									case 9:
 									{
 										this.textBoxTitle.Text = xr.ReadString().Trim(new char[] {' ','\t','\r','\n'});
-										treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxTitle.Text);
+										this.textBoxTitle.Text = treeView_RemoveSpecialCharactersInSomeXmlTags(this.textBoxTitle.Text);
 										this.progressBar.Value = (int)(reader.BaseStream.Position);
 										break;
 									}
@@ -1055,7 +1055,7 @@ namespace ChannelsAndFeeds
 			}
 		}
 
-		private void treeView_RemoveSpecialCharactersInSomeXmlTags(string pattern)
+		private string treeView_RemoveSpecialCharactersInSomeXmlTags(string pattern)
 		{
 			pattern = pattern.Replace("&#32;" , " ");
 			pattern = pattern.Replace("&#33;" ,"!");
@@ -1127,6 +1127,7 @@ namespace ChannelsAndFeeds
 			pattern = pattern.Replace("&#0124;" ,"|");
 			pattern = pattern.Replace("&#0125;" ,"}");
 			pattern = pattern.Replace("&#0126;" ,"~");
+			return pattern;
 		}
 
 		private void treeView_RemoveSpecialCharactersInSomeXmlTags(ref string pattern)
