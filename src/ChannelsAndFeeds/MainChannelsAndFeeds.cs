@@ -283,15 +283,18 @@ namespace ChannelsAndFeeds
 				sf.Dispose();
 			if(MenuFont != null)
 				MenuFont.Dispose();
+			if(brush != null)
+				brush.Dispose();
 		}
 
 		private void tabControl_MenuItem_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e)
 		{
 			MenuItem mi = (MenuItem)sender;
 			int mis = 0;
+			Font MenuFont = System.Windows.Forms.SystemInformation.MenuFont;
 
-			if(System.Windows.Forms.SystemInformation.MenuFont.Height > System.Windows.Forms.SystemInformation.SmallIconSize.Height)
-				mis = System.Windows.Forms.SystemInformation.MenuFont.Height + 2;
+			if(MenuFont.Height > System.Windows.Forms.SystemInformation.SmallIconSize.Height)
+				mis = MenuFont.Height + 2;
 			else
 				mis = System.Windows.Forms.SystemInformation.SmallIconSize.Height + 2;
 			
@@ -300,7 +303,7 @@ namespace ChannelsAndFeeds
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Near;
 
-			int wid = (int)(e.Graphics.MeasureString(mi.Text, System.Windows.Forms.SystemInformation.MenuFont, 1000, sf).Width);
+			int wid = (int)(e.Graphics.MeasureString(mi.Text, MenuFont, 1000, sf).Width);
 			items = wid + 2;
 
 			e.ItemHeight = mis;
@@ -308,6 +311,8 @@ namespace ChannelsAndFeeds
 
 			if(sf != null)
 				sf.Dispose();
+			if(MenuFont != null)
+				MenuFont.Dispose();
 		}
 
 		public void tabControl_Create_ContextMenu()
