@@ -169,9 +169,9 @@ namespace ChannelsAndFeeds
 			int tabNumber = 0;
 			bool flag = true;
 
-			foreach(Channel_Rss aaa in this.channel_Rss)
+			foreach(Channel_Rss rssChannel in this.channel_Rss)
 			{
-				if(string.Compare(aaa.Text, tabName, true) != 0)
+				if(string.Compare(rssChannel.Text, tabName, true) != 0)
 					++tabNumber;
 				else
 				{
@@ -181,9 +181,9 @@ namespace ChannelsAndFeeds
 			}
 			if(flag)
 			{
-				foreach(Channel_Picture qqq in this.channel_Picture)
+				foreach(Channel_Picture pictureChannel in this.channel_Picture)
 				{
-					if(string.Compare(qqq.Text, tabName, true) != 0)
+					if(string.Compare(pictureChannel.Text, tabName, true) != 0)
 						++tabNumber;
 					else
 					{
@@ -290,24 +290,24 @@ namespace ChannelsAndFeeds
 		private void tabControl_MenuItem_MeasureItem(object sender, System.Windows.Forms.MeasureItemEventArgs e)
 		{
 			MenuItem mi = (MenuItem)sender;
-			int mis = 0;
+			int itemHeight = 0;
 			Font MenuFont = System.Windows.Forms.SystemInformation.MenuFont;
 
 			if(MenuFont.Height > System.Windows.Forms.SystemInformation.SmallIconSize.Height)
-				mis = MenuFont.Height + 2;
+				itemHeight = MenuFont.Height + 2;
 			else
-				mis = System.Windows.Forms.SystemInformation.SmallIconSize.Height + 2;
+				itemHeight = System.Windows.Forms.SystemInformation.SmallIconSize.Height + 2;
 			
-			int items = 0;
+			int itemWidth = 0;
 
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Near;
 
-			int wid = (int)(e.Graphics.MeasureString(mi.Text, MenuFont, 1000, sf).Width);
-			items = wid + 2;
+			int textWidth = (int)(e.Graphics.MeasureString(mi.Text, MenuFont, 1000, sf).Width);
+			itemWidth = textWidth + 2;
 
-			e.ItemHeight = mis;
-			e.ItemWidth = items;
+			e.ItemHeight = itemHeight;
+			e.ItemWidth = itemWidth;
 
 			if(sf != null)
 				sf.Dispose();
@@ -333,18 +333,18 @@ namespace ChannelsAndFeeds
 				this.menuItems = new System.Windows.Forms.MenuItem[this.channel_Rss.Length + this.channel_Picture.Length + ((this.channel_PublishRss == null) ? 0 : 1) + ((this.channel_PublishPicture == null) ? 0 : 1) + ((this.channel_PublishFiles == null) ? 0 : 1) + ((this.channel_PublishScreen == null) ? 0 : 1) + ((this.channel_MyRss == null) ? 0 : 1) + ((this.channel_Settings == null) ? 0 : 1)];
 				
 				uint i = 0;
-				foreach(Channel_Rss aaa in this.channel_Rss)
+				foreach(Channel_Rss rssChannel in this.channel_Rss)
 				{
-					this.menuItems[i] = new System.Windows.Forms.MenuItem(aaa.Text);
+					this.menuItems[i] = new System.Windows.Forms.MenuItem(rssChannel.Text);
 					this.menuItems[i].Click += new System.EventHandler(this.tabControl_MouseUp_MenuItem_Click);
 					this.menuItems[i].DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.tabControl_MenuItem_DrawItem);
 					this.menuItems[i].MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.tabControl_MenuItem_MeasureItem);
 					this.menuItems[i].OwnerDraw = true;
 					++i;
 				}
-				foreach(Channel_Picture qqq in this.channel_Picture)
+				foreach(Channel_Picture pictureChannel in this.channel_Picture)
 				{
-					this.menuItems[i] = new System.Windows.Forms.MenuItem(qqq.Text);
+					this.menuItems[i] = new System.Windows.Forms.MenuItem(pictureChannel.Text);
 					this.menuItems[i].Click += new System.EventHandler(this.tabControl_MouseUp_MenuItem_Click);
 					this.menuItems[i].DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.tabControl_MenuItem_DrawItem);
 					this.menuItems[i].MeasureItem += new System.Windows.Forms.MeasureItemEventHandler(this.tabControl_MenuItem_MeasureItem);
@@ -507,15 +507,15 @@ namespace ChannelsAndFeeds
 			}
 			catch{}
 
-			foreach(Channel_Rss aaa in this.channel_Rss)
+			foreach(Channel_Rss rssChannel in this.channel_Rss)
 			{
-				foreach(Feed_Rss bbb in aaa.items)
-					bbb.checkBoxEnableDisable_CheckedChanged(null, null);
+				foreach(Feed_Rss rssFeed in rssChannel.items)
+					rssFeed.checkBoxEnableDisable_CheckedChanged(null, null);
 			}
-			foreach(Channel_Picture qqq in this.channel_Picture)
+			foreach(Channel_Picture pictureChannel in this.channel_Picture)
 			{
-				foreach(Feed_Picture www in qqq.items)
-					www.checkBoxEnableDisable_CheckedChanged(null, null);
+				foreach(Feed_Picture pictureFeed in pictureChannel.items)
+					pictureFeed.checkBoxEnableDisable_CheckedChanged(null, null);
 			}
 			if(this.channel_MyRss != null)
 			{
