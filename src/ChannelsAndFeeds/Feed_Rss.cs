@@ -514,7 +514,7 @@ namespace ChannelsAndFeeds
 				}
 			}
 
-			string category = "", description = "", link = "", date = "";
+			string title = "", description = "", link = "", date = "";
 			FileInfo fileInfo = null;
 			try
 			{
@@ -829,8 +829,8 @@ namespace ChannelsAndFeeds
 									}
 									case 10:
 									{
-										category = xr.ReadString().Trim(new char[] {' ','\t','\r','\n'});
-										treeView_RemoveSpecialCharactersInSomeXmlTags(ref category);
+										title = xr.ReadString().Trim(new char[] {' ','\t','\r','\n'});
+										treeView_RemoveSpecialCharactersInSomeXmlTags(ref title);
 										this.progressBar.Value = (int)(reader.BaseStream.Position);
 										break;
 									}
@@ -852,10 +852,10 @@ namespace ChannelsAndFeeds
 						}
 
 						//If we are finished with this item we call Delegate Method and Send it all parohaters.
-						MyDelegate delegateMethod = new MyDelegate(this.delegateMethodAddNodeToTreeView);
-						this.treeView.Invoke(delegateMethod , new object[]{category , description , link , date});
+						AddNodeHandler delegateMethod = new AddNodeHandler(this.AddNodeToTreeView);
+						this.treeView.Invoke(delegateMethod , new object[]{title , description , link , date});
 
-						category = "";
+						title = "";
 						description = "";
 						link = "";
 						date = "";
@@ -1204,10 +1204,10 @@ namespace ChannelsAndFeeds
 			pattern = pattern.Replace("&#0126;" ,"~");
 		}
 
-		private delegate void MyDelegate(string title , string description , string date , string link);
-		private void delegateMethodAddNodeToTreeView(string title , string description , string date , string link)
+		private delegate void AddNodeHandler(string title , string description , string link , string date);
+		private void AddNodeToTreeView(string title , string description , string link , string date)
 		{
-			this.treeView.Nodes.Add(new TreeNode(title , new TreeNode[]{new TreeNode(description) ,new TreeNode(date) , new TreeNode(link)}));
+			this.treeView.Nodes.Add(new TreeNode(title , new TreeNode[]{new TreeNode(description) ,new TreeNode(link) , new TreeNode(date)}));
 		}
 
 
