@@ -475,7 +475,7 @@ namespace ChannelsAndFeeds
 
 		private void CreateControls()
 		{
-			if(globalVariables.htDescAndC == null)
+			if(globalVariables.rssItemTags == null)
 			{
 				//Create Hashtable and add ChannelHt
 				Hashtable htDescIndex = new Hashtable(26 , 0.5f);
@@ -491,9 +491,9 @@ namespace ChannelsAndFeeds
 				htDescIndex.Add(("link") , 9);
 				htDescIndex.Add(("title") , 10);
 				htDescIndex.Add(("item") , 11);
-				globalVariables.htDescAndC = htDescIndex;
+				globalVariables.rssItemTags = htDescIndex;
 
-				if(globalVariables.htDescAndC2 == null)
+				if(globalVariables.rssChannelTags == null)
 				{
 					//Create Hashtable for other words in Rss files
 					Hashtable htOtherWords = new Hashtable(28 , 0.5f);
@@ -510,7 +510,7 @@ namespace ChannelsAndFeeds
 					htOtherWords.Add(("category") , 10);
 					htOtherWords.Add(("dc:subject"), 11);
 					htOtherWords.Add(("item") , 12);
-					globalVariables.htDescAndC2 = htOtherWords;
+					globalVariables.rssChannelTags = htOtherWords;
 				}
 			}
 
@@ -549,7 +549,7 @@ namespace ChannelsAndFeeds
 						foundit = false;
 						while (xr.Read()) 
 						{
-							ObjIndex = globalVariables.htDescAndC2[(xr.Name.ToLower())];
+							ObjIndex = globalVariables.rssChannelTags[(xr.Name.ToLower())];
 							if(ObjIndex != null)
 							{
 								switch ((int)ObjIndex)
@@ -692,7 +692,7 @@ namespace ChannelsAndFeeds
 						foundit = false;
 						while (xr.Read()) 
 						{
-							ObjIndex = globalVariables.htDescAndC[(xr.Name.ToLower())];
+							ObjIndex = globalVariables.rssItemTags[(xr.Name.ToLower())];
 							if(ObjIndex != null)
 							{
 								switch ((int)ObjIndex)

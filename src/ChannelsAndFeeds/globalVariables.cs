@@ -7,7 +7,7 @@ namespace ChannelsAndFeeds
 	/// </summary>
 	public class globalVariables
 	{
-		public static Hashtable htDescAndC;
-		public static Hashtable htDescAndC2;
+		public static Hashtable rssItemTags;
+		public static Hashtable rssChannelTags;
 	}
 }
