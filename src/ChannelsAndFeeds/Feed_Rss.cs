@@ -40,8 +40,8 @@ namespace ChannelsAndFeeds
 		public System.Windows.Forms.TextBox textBoxDescription;
 		public System.Windows.Forms.TextBox textBoxDate;
 		private System.Windows.Forms.ProgressBar progressBar;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label labelDescription;
+		private System.Windows.Forms.Label labelDate;
 		private System.Windows.Forms.Label labelError;
 		private System.ComponentModel.IContainer components;
 
@@ -102,8 +102,8 @@ namespace ChannelsAndFeeds
 			this.textBoxCategory = new System.Windows.Forms.TextBox();
 			this.labelCategory = new System.Windows.Forms.Label();
 			this.textBoxDate = new System.Windows.Forms.TextBox();
-			this.label1 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
+			this.labelDescription = new System.Windows.Forms.Label();
+			this.labelDate = new System.Windows.Forms.Label();
 			this.labelError = new System.Windows.Forms.Label();
 			this.groupBox = new System.Windows.Forms.GroupBox();
 			this.progressBar = new System.Windows.Forms.ProgressBar();
@@ -232,25 +232,25 @@ namespace ChannelsAndFeeds
 			this.textBoxDate.Text = "";
 			this.toolTip.SetToolTip(this.textBoxDate, "This is date of this feed");
 			// 
-			// label1
+			// labelDescription
 			// 
-			this.label1.Location = new System.Drawing.Point(10, 150);
-			this.label1.Name = "label1";
-			this.label1.RightToLeft = System.Windows.Forms.RightToLeft.No;
-			this.label1.Size = new System.Drawing.Size(64, 14);
-			this.label1.TabIndex = 7;
-			this.label1.Text = "Description:";
-			this.toolTip.SetToolTip(this.label1, "Choose description of this feed");
+			this.labelDescription.Location = new System.Drawing.Point(10, 150);
+			this.labelDescription.Name = "labelDescription";
+			this.labelDescription.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.labelDescription.Size = new System.Drawing.Size(64, 14);
+			this.labelDescription.TabIndex = 7;
+			this.labelDescription.Text = "Description:";
+			this.toolTip.SetToolTip(this.labelDescription, "Choose description of this feed");
 			// 
-			// label2
+			// labelDate
 			// 
-			this.label2.Location = new System.Drawing.Point(10, 209);
-			this.label2.Name = "label2";
-			this.label2.RightToLeft = System.Windows.Forms.RightToLeft.No;
-			this.label2.Size = new System.Drawing.Size(31, 12);
-			this.label2.TabIndex = 9;
-			this.label2.Text = "Date:";
-			this.toolTip.SetToolTip(this.label2, "Choose date of this feed");
+			this.labelDate.Location = new System.Drawing.Point(10, 209);
+			this.labelDate.Name = "labelDate";
+			this.labelDate.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.labelDate.Size = new System.Drawing.Size(31, 12);
+			this.labelDate.TabIndex = 9;
+			this.labelDate.Text = "Date:";
+			this.toolTip.SetToolTip(this.labelDate, "Choose date of this feed");
 			// 
 			// labelError
 			// 
@@ -272,8 +272,8 @@ namespace ChannelsAndFeeds
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.groupBox.Controls.Add(this.labelError);
-			this.groupBox.Controls.Add(this.label2);
-			this.groupBox.Controls.Add(this.label1);
+			this.groupBox.Controls.Add(this.labelDate);
+			this.groupBox.Controls.Add(this.labelDescription);
 			this.groupBox.Controls.Add(this.progressBar);
 			this.groupBox.Controls.Add(this.textBoxDate);
 			this.groupBox.Controls.Add(this.textBoxDescription);
@@ -658,11 +658,11 @@ namespace ChannelsAndFeeds
 					}
 				}
 			}
-			catch(System.Exception reader_PorsingEx)
+			catch(System.Exception parsingEx)
 			{
 				this.labelError.BackColor = System.Drawing.Color.Red;
-				this.toolTip.SetToolTip(this.labelError , "Error is occure. Channel element in rss format is not correct: " + reader_PorsingEx.Message);
-				this.toolTip.SetToolTip(this.treeView, "Error is occure. Channel element in rss format is not correct: " + reader_PorsingEx.Message);
+				this.toolTip.SetToolTip(this.labelError , "Error is occure. Channel element in rss format is not correct: " + parsingEx.Message);
+				this.toolTip.SetToolTip(this.treeView, "Error is occure. Channel element in rss format is not correct: " + parsingEx.Message);
 			}
 			finally
 			{
