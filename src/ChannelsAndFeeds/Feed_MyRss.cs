@@ -12,7 +12,7 @@ namespace ChannelsAndFeeds
 		XmlSerialization xmlSerialize;
 		FilesAndPaths getPaths;
 		public string ipWebServerAddress;
-		string stringTempBeforeAfterTreeView;
+		string labelBeforeEdit;
 		private System.Windows.Forms.ToolTip toolTip;
 		public System.Windows.Forms.CheckBox checkBoxEnableDisable;
 		public System.Windows.Forms.TreeView treeView;
@@ -38,7 +38,7 @@ namespace ChannelsAndFeeds
 				// in case of error - do nothing
 			}
 
-			this.stringTempBeforeAfterTreeView = "";
+			this.labelBeforeEdit = "";
 			this.xmlSerialize = xmlSerialize;
 			this.getPaths = new FilesAndPaths();
 
@@ -329,7 +329,7 @@ namespace ChannelsAndFeeds
 		{
 			// Remember the label as it was, so that AfterLabelEdit can put it back if the edit is
 			// refused.
-			stringTempBeforeAfterTreeView = e.Node.Text;
+			labelBeforeEdit = e.Node.Text;
 		}
 /*-------------------------------------------------------------------------*/
 		private void treeView_AfterLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
@@ -342,7 +342,7 @@ namespace ChannelsAndFeeds
 				if(treeView.SelectedNode.Nodes.Count > 0)
 				{
 					e.CancelEdit = true;
-					e.Node.Text = stringTempBeforeAfterTreeView;
+					e.Node.Text = labelBeforeEdit;
 				}
 			}
 		}
