@@ -51,7 +51,7 @@ namespace ChannelsAndFeeds
 			items[0] = new Feed_Rss(indexChannel_Rss, 0);
 			
 			items[0].BackColor = System.Drawing.Color.FromKnownColor(KnownColor.Control);
-			items[0].Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right));
+			items[0].Anchor = System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right;
 			items[0].Location = new System.Drawing.Point(0, 0);
 			items[0].Name = "Feed[Rss] #1";
 			items[0].TabIndex = 0;
@@ -125,7 +125,7 @@ namespace ChannelsAndFeeds
 			
 			this.items[items.Length].Width = this.items[items.Length-1].Width;
 			this.items[items.Length].BackColor = System.Drawing.Color.FromKnownColor(KnownColor.Control);
-			this.items[items.Length].Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right));
+			this.items[items.Length].Anchor = System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right;
 			// Stacked directly below the previous entry, with no gap.
 			this.items[items.Length].Location = new System.Drawing.Point(0, this.items[items.Length-1].Location.Y+this.items[items.Length-1].Height);
 			this.items[items.Length].Name = "Feed[Rss] #"+(items.Length+1);
@@ -273,7 +273,7 @@ namespace ChannelsAndFeeds
 			}
 			
 			this.items[0].BackColor = System.Drawing.Color.FromKnownColor(KnownColor.Control);
-			this.items[0].Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right));
+			this.items[0].Anchor = System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right;
 			this.items[0].Location = new System.Drawing.Point(0, 0);
 			this.items[0].Name = "Feed[Rss] #1";
 			this.items[0].TabIndex = 0;
@@ -307,7 +307,7 @@ namespace ChannelsAndFeeds
 				// value outside the NumericUpDown range throws when it is assigned, and the catch
 				// turns that into 15 as well.
 				if(Convert.ToInt32(items[0].Refresh, 10) != 0)
-					this.items[0].numericUpDownRefresh.Value = (decimal)Convert.ToInt32(items[0].Refresh, 10);
+					this.items[0].numericUpDownRefresh.Value = Convert.ToInt32(items[0].Refresh, 10);
 				else
 					this.items[0].numericUpDownRefresh.Value = 15;
 			}
@@ -322,7 +322,7 @@ namespace ChannelsAndFeeds
 			for(int i=1; i<items.Length; i++)
 			{	
 				this.items[i].BackColor = System.Drawing.Color.FromKnownColor(KnownColor.Control);
-				this.items[i].Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right));
+				this.items[i].Anchor = System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right;
 				this.items[i].Location = new System.Drawing.Point(0, this.items[i-1].Location.Y+this.items[i-1].Height);
 				this.items[i].Name = "Feed[Rss] #"+(i+1);
 				this.items[i].TabIndex = i;
@@ -351,7 +351,7 @@ namespace ChannelsAndFeeds
 				try
 				{
 					if(Convert.ToInt32(items[i].Refresh, 10) != 0)
-						this.items[i].numericUpDownRefresh.Value = (decimal)Convert.ToInt32(items[i].Refresh, 10);
+						this.items[i].numericUpDownRefresh.Value = Convert.ToInt32(items[i].Refresh, 10);
 					else
 						this.items[i].numericUpDownRefresh.Value = 15;
 				}

@@ -27,7 +27,7 @@ namespace ChannelsAndFeeds
 			
 			feed_Settings = new Feed_Settings(ref xmlSerialization, ref channel_Rss, ref channel_Picture, ref channel_PublishRss, ref channel_PublishPicture, ref channel_PublishFiles, ref channel_PublishScreen, ref channel_MyRss, ref tabControl, this);
 			
-			feed_Settings.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right));
+			feed_Settings.Anchor = System.Windows.Forms.AnchorStyles.Top|System.Windows.Forms.AnchorStyles.Left|System.Windows.Forms.AnchorStyles.Right;
 			
 			try
 			{
