@@ -24,7 +24,7 @@ namespace ChannelsAndFeeds
 		string id3Artist;
 		string id3Album;
 		private string id3Comment;
-		private string id3GenrE;
+		private string id3GenreName;
 		private string[] stringGenre;
 		private int id3Year;
 		private int id3TrackNumber;
@@ -40,13 +40,13 @@ namespace ChannelsAndFeeds
 			this.id3Comment = "";
 			this.id3TrackNumber = 0;
 			this.id3Genre = 0;
-			this.id3GenrE = "";
+			this.id3GenreName = "";
 
 
 			// Genre names in ID3v1 index order. The byte at offset 127 of the tag is looked up
 			// here, so inserting, removing or reordering entries changes which name every stored
 			// genre byte maps to.
-			string[] array1 = new string[] { "Blues", "Classic Rock", "Country", "Dance", "Disco", "Funk", "Grunge", "Hip-Hop", "Jazz", "Metal", "New Age", "Oldies", "Other", "Pop", "R&B", "Rap", 
+			this.stringGenre = new string[] { "Blues", "Classic Rock", "Country", "Dance", "Disco", "Funk", "Grunge", "Hip-Hop", "Jazz", "Metal", "New Age", "Oldies", "Other", "Pop", "R&B", "Rap", 
 			"Reggae", "Rock", "Techno", "Industrial", "Alternative", "Ska", "Death Metal", "Pranks", "Soundtrack", "Euro-Techno", "Ambient", "Trip-Hop", "Vocal", "Jazz+Funk", 
 			"Fusion", "Trance", "Classical", "Instrumental", "Acid", "House", "Game", "Sound Clip", "Gospel", "Noise", "AlternRock", "Bass", "Soul", "Punk", 
 			"Space", "Meditative", "Instrumental Pop", "Instrumental Rock", "Ethnic", "Gothic", "Darkwave", "Techno-Industrial", "Electronic", "Pop-Folk", "Eurodance", "Dream", 
@@ -54,7 +54,6 @@ namespace ChannelsAndFeeds
 			"Trailer", "Lo-Fi", "Tribal", "Acid Punk", "Acid Jazz", "Polka", "Retro", "Musical", "Rock & Roll", "Hard Rock", "Folk", "Folk/Rock", "National Folk", "Swing", 
 			"Bebob", "Latin", "Revival", "Celtic", "Bluegrass", "Avantgarde", "Gothic Rock", "Progressive Rock", "Psychedelic Rock", "Symphonic Rock", "Slow Rock", "Big Band", "Chorus", "Easy Listening", 
 			"Acoustic", "Humour", "Speech", "Chanson", "Opera", "Chamber Music", "Sonata", "Symphony", "Booty Bass", "Primus", "Porn Groove", "Satire", "Slow Jam", "Club", "Tango", "Samba", "Folklore" };
-			this.stringGenre = array1;
 		}
 
 
@@ -133,11 +132,11 @@ namespace ChannelsAndFeeds
 					this.id3Genre = buffer[0x7f];
 					if (this.id3Genre < this.stringGenre.Length)
 					{
-						id3GenrE = this.stringGenre[this.id3Genre];
+						id3GenreName = this.stringGenre[this.id3Genre];
 					}
 					else
 					{
-						id3GenrE = "";
+						id3GenreName = "";
 					}
 				}
 				else
@@ -153,7 +152,7 @@ namespace ChannelsAndFeeds
 				this.id3Artist = "";
 				this.id3Comment = "";
 				this.id3Genre = 0;
-				this.id3GenrE = "";
+				this.id3GenreName = "";
 				this.id3Title = "";
 				this.id3TrackNumber = 0;
 				this.id3Year = 0;
@@ -174,7 +173,7 @@ namespace ChannelsAndFeeds
 			arrayTagsMp3.Add("Artist: " + this.id3Artist);
 			arrayTagsMp3.Add("Album: " + this.id3Album);
 			arrayTagsMp3.Add("Year: " + this.id3Year);
-			arrayTagsMp3.Add("Genre: " + this.id3GenrE);
+			arrayTagsMp3.Add("Genre: " + this.id3GenreName);
 			arrayTagsMp3.Add("Number: " + this.id3TrackNumber);
 			arrayTagsMp3.Add("Comment: " + this.id3Comment);
 
@@ -193,7 +192,6 @@ namespace ChannelsAndFeeds
 			this.id3Title = this.id3Title.Trim();
 			this.id3Artist = this.id3Artist.Trim();
 			this.id3Album = this.id3Album.Trim();
-			this.id3Year = id3Year;
 			this.id3Comment = this.id3Comment.Trim();
 
 			// Text fields are cut to their slot widths of 30, 30, 30 and 28 characters. Longer
@@ -275,8 +273,7 @@ namespace ChannelsAndFeeds
 				writeStream.Read(dataBuffer, 0, 0x80);
 
 				// 0x54, 0x41 and 0x47 are the ASCII bytes of "TAG".
-				bool flag = ((dataBuffer[0] == 0x54) && (dataBuffer[1] == 0x41)) && (dataBuffer[2] == 0x47);
-				if (flag)
+				if (((dataBuffer[0] == 0x54) && (dataBuffer[1] == 0x41)) && (dataBuffer[2] == 0x47))
 				{
 					// An existing tag is overwritten in place, so the file length does not change.
 					writeStream.Seek(-128L, SeekOrigin.End);
@@ -315,7 +312,7 @@ namespace ChannelsAndFeeds
 			arrayTagsMp3.Add("Artist: " + this.id3Artist);
 			arrayTagsMp3.Add("Album: " + this.id3Album);
 			arrayTagsMp3.Add("Year: " + this.id3Year);
-			arrayTagsMp3.Add("Genre: " + this.id3GenrE);
+			arrayTagsMp3.Add("Genre: " + this.id3GenreName);
 			arrayTagsMp3.Add("Number: " + this.id3TrackNumber);
 			arrayTagsMp3.Add("Comment: " + this.id3Comment);
 
