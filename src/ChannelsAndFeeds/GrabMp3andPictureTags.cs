@@ -95,11 +95,11 @@ namespace ChannelsAndFeeds
 					this.id3Title = str.Substring(3, 30);
 					// Cuts each field at its first NUL, because fields are zero-padded to their
 					// fixed width.
-					removeNonPrinatbleCharacters(ref this.id3Title);
+					truncateAtFirstNul(ref this.id3Title);
 					this.id3Artist = str.Substring(33, 30).Trim();
-					removeNonPrinatbleCharacters(ref this.id3Artist);
+					truncateAtFirstNul(ref this.id3Artist);
 					this.id3Album = str.Substring(0x3f, 30).Trim();
-					removeNonPrinatbleCharacters(ref this.id3Album);
+					truncateAtFirstNul(ref this.id3Album);
 					// The year is four ASCII digits. Blank or non-numeric text, such as "    " or
 					// "19x5", makes Convert.ToInt32 throw, and the year falls back to 0 without
 					// abandoning the rest of the tag.
@@ -114,7 +114,7 @@ namespace ChannelsAndFeeds
 					// The comment is read as 28 bytes, not 30, which leaves offsets 125 and 126
 					// free for the ID3v1.1 track number.
 					this.id3Comment = str.Substring(0x61, 0x1c).Trim();
-					removeNonPrinatbleCharacters(ref this.id3Comment);
+					truncateAtFirstNul(ref this.id3Comment);
 					// In ID3v1.1, a zero byte at 125 followed by a byte at 126 marks a track
 					// number. If byte 125 is anything else, those two bytes belong to a longer
 					// comment, and the track is reported as 0.
@@ -322,7 +322,7 @@ namespace ChannelsAndFeeds
 		/// Truncates the string at its first NUL character. With no NUL, it is left unchanged; with
 		/// a NUL in position 0, it becomes empty. For example, "Song\0\0\0" becomes "Song".
 		/// </summary>
-		static void removeNonPrinatbleCharacters(ref string pString)
+		static void truncateAtFirstNul(ref string pString)
 		{
 			int index = pString.IndexOf(Convert.ToChar(0));
 			if (index == 0)
