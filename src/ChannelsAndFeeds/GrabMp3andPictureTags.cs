@@ -73,12 +73,12 @@ namespace ChannelsAndFeeds
 			{
 				// FileShare.Read lets other readers keep the file open while the tag is read.
 				readStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-				byte[] buffer = new byte[0x80];
+				byte[] buffer = new byte[128];
 
 				// The ID3v1 block is always the last 128 bytes of the file. On a file shorter than
 				// that, the seek throws, and the outer catch turns it into an empty tag.
 				readStream.Seek(-128L, SeekOrigin.End);
-				readStream.Read(buffer, 0, 0x80);
+				readStream.Read(buffer, 0, 128);
 
 				// ASCII decoding maps each byte to one char, so string offsets equal byte offsets
 				// in the block. Bytes above 0x7F come back as '?', which is why the track and
@@ -98,14 +98,14 @@ namespace ChannelsAndFeeds
 					truncateAtFirstNul(ref this.id3Title);
 					this.id3Artist = str.Substring(33, 30).Trim();
 					truncateAtFirstNul(ref this.id3Artist);
-					this.id3Album = str.Substring(0x3f, 30).Trim();
+					this.id3Album = str.Substring(63, 30).Trim();
 					truncateAtFirstNul(ref this.id3Album);
 					// The year is four ASCII digits. Blank or non-numeric text, such as "    " or
 					// "19x5", makes Convert.ToInt32 throw, and the year falls back to 0 without
 					// abandoning the rest of the tag.
 					try
 					{
-						this.id3Year = Convert.ToInt32(str.Substring(0x5d, 4).Trim());
+						this.id3Year = Convert.ToInt32(str.Substring(93, 4).Trim());
 					}
 					catch
 					{
@@ -113,14 +113,14 @@ namespace ChannelsAndFeeds
 					}
 					// The comment is read as 28 bytes, not 30, which leaves offsets 125 and 126
 					// free for the ID3v1.1 track number.
-					this.id3Comment = str.Substring(0x61, 0x1c).Trim();
+					this.id3Comment = str.Substring(97, 28).Trim();
 					truncateAtFirstNul(ref this.id3Comment);
 					// In ID3v1.1, a zero byte at 125 followed by a byte at 126 marks a track
 					// number. If byte 125 is anything else, those two bytes belong to a longer
 					// comment, and the track is reported as 0.
-					if (str[0x7d] == '\0')
+					if (str[125] == '\0')
 					{
-						this.id3TrackNumber = buffer[0x7e];
+						this.id3TrackNumber = buffer[126];
 					}
 					else
 					{
@@ -129,7 +129,7 @@ namespace ChannelsAndFeeds
 					// The genre is one unsigned byte, 0..255. Values beyond the end of
 					// stringGenre, including 255 (unset in the ID3v1 convention), produce an empty
 					// genre name.
-					this.id3Genre = buffer[0x7f];
+					this.id3Genre = buffer[127];
 					if (this.id3Genre < this.stringGenre.Length)
 					{
 						id3GenreName = this.stringGenre[this.id3Genre];
@@ -210,13 +210,13 @@ namespace ChannelsAndFeeds
 			}
 			// The comment is limited to 28 characters so that offsets 125 (kept zero) and 126
 			// (track) stay free. This is what makes the written block ID3v1.1.
-			if (this.id3Comment.Length > 0x1c)
+			if (this.id3Comment.Length > 28)
 			{
-				this.id3Comment = this.id3Comment.Substring(0, 0x1c);
+				this.id3Comment = this.id3Comment.Substring(0, 28);
 			}
 			// Every unused byte must be zero, so that readers see NUL-padded fields and a zero at
 			// offset 125 before the track byte.
-			byte[] buffer = new byte[0x80];
+			byte[] buffer = new byte[128];
 			for (int i = 0; i < buffer.Length; i++)
 			{
 				buffer[i] = 0;
@@ -232,31 +232,31 @@ namespace ChannelsAndFeeds
 			Array.Copy(bytes, 0, buffer, 3, bytes.Length);
 
 			bytes = encoding.GetBytes(this.id3Artist);
-			Array.Copy(bytes, 0, buffer, 0x21, bytes.Length);
+			Array.Copy(bytes, 0, buffer, 33, bytes.Length);
 
 			bytes = encoding.GetBytes(this.id3Album);
-			Array.Copy(bytes, 0, buffer, 0x3f, bytes.Length);
+			Array.Copy(bytes, 0, buffer, 63, bytes.Length);
 
 			// The year is written as its decimal text, for example 1999 gives "1999" at 93..96. A
 			// year of 0 writes "0" followed by three zero bytes.
 			bytes = encoding.GetBytes(Convert.ToString(id3Year));
-			Array.Copy(bytes, 0, buffer, 0x5d, bytes.Length);
+			Array.Copy(bytes, 0, buffer, 93, bytes.Length);
 
 			bytes = encoding.GetBytes(this.id3Comment);
-			Array.Copy(bytes, 0, buffer, 0x61, bytes.Length);
+			Array.Copy(bytes, 0, buffer, 97, bytes.Length);
 
 			// Convert.ToByte throws OverflowException for a track outside 0..255, and this call is
 			// outside any try, so the exception reaches the caller before the file is opened.
-			buffer[0x7e] = Convert.ToByte(this.id3TrackNumber);
+			buffer[126] = Convert.ToByte(this.id3TrackNumber);
 
 			// A genre outside 0..255 cannot be stored in one byte, so it is written as 0.
 			try
 			{
-				buffer[0x7f] = Convert.ToByte(this.id3Genre);
+				buffer[127] = Convert.ToByte(this.id3Genre);
 			}
 			catch
 			{
-				buffer[0x7f] = 0;
+				buffer[127] = 0;
 			}
 			FileStream writeStream = null;
 			try
@@ -264,13 +264,13 @@ namespace ChannelsAndFeeds
 				// The file is opened read/write without sharing, so the write fails if another
 				// process has the file open.
 				writeStream = new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite);
-				byte[] dataBuffer = new byte[0x80];
+				byte[] dataBuffer = new byte[128];
 
 				// The current last 128 bytes are inspected to decide between replacing and
 				// appending a tag. On a file shorter than 128 bytes, this seek throws and the
 				// message box path is taken.
 				writeStream.Seek(-128L, SeekOrigin.End);
-				writeStream.Read(dataBuffer, 0, 0x80);
+				writeStream.Read(dataBuffer, 0, 128);
 
 				// 0x54, 0x41 and 0x47 are the ASCII bytes of "TAG".
 				if (((dataBuffer[0] == 0x54) && (dataBuffer[1] == 0x41)) && (dataBuffer[2] == 0x47))
@@ -283,7 +283,7 @@ namespace ChannelsAndFeeds
 					// With no tag present, the block is appended, and the file grows by 128 bytes.
 					writeStream.Seek(0L, SeekOrigin.End);
 				}
-				writeStream.Write(buffer, 0, 0x80);
+				writeStream.Write(buffer, 0, 128);
 
 			}
 			catch
