@@ -67,8 +67,8 @@ namespace ExtendedControls
                                        textBoxNoEdit, textBoxNoEdit, textBoxNormal, textBoxNoEdit};
             // Clicks and end of edit go through private events to this class's own handlers, which
             // do the price and description checks.
-            this.SubItemClicked += new SubItemEventHandler(listViewEx1_SubItemClicked);
-            this.SubItemEndEditing += new SubItemEndEditingEventHandler(listViewEx1_SubItemEndEditing);
+            this.SubItemClicked += new SubItemEventHandler(ExtendedListView_SubItemClicked);
+            this.SubItemEndEditing += new SubItemEndEditingEventHandler(ExtendedListView_SubItemEndEditing);
         }
 
         public ExtendedListView()
@@ -82,8 +82,8 @@ namespace ExtendedControls
 
             Editors = new Control[8] { textBoxNoEdit, textBoxNormal, textBoxNoEdit, textBoxNoEdit,
                                        textBoxNoEdit, textBoxNoEdit, textBoxNormal, textBoxNoEdit};
-            this.SubItemClicked += new SubItemEventHandler(listViewEx1_SubItemClicked);
-            this.SubItemEndEditing += new SubItemEndEditingEventHandler(listViewEx1_SubItemEndEditing);
+            this.SubItemClicked += new SubItemEventHandler(ExtendedListView_SubItemClicked);
+            this.SubItemEndEditing += new SubItemEndEditingEventHandler(ExtendedListView_SubItemEndEditing);
         }
 
         /// <summary> 
@@ -272,8 +272,8 @@ namespace ExtendedControls
                 // if in message text box exist "," and you press "," makes it Handled
                 if (e.KeyChar == ',')
                 { 
-                    string[] temp1 = this._editingControl.Text.Split(',');
-                    if (temp1.Length > 1)
+                    string[] priceParts = this._editingControl.Text.Split(',');
+                    if (priceParts.Length > 1)
                     {
                         e.Handled = true;
                     }
@@ -418,11 +418,7 @@ namespace ExtendedControls
                     break;
                 // header dragging or resizing cancels editing
                 case WM_NOTIFY:
-                    NMHDR nmhdr = new NMHDR();
-                    nmhdr.code = 0;
-                    nmhdr.hwndFrom = IntPtr.Zero;
-                    nmhdr.idFrom = IntPtr.Zero;
-                    nmhdr = (NMHDR)Marshal.PtrToStructure(msg.LParam, typeof(NMHDR));
+                    NMHDR nmhdr = (NMHDR)Marshal.PtrToStructure(msg.LParam, typeof(NMHDR));
                     if (nmhdr.code == HDN_BEGINDRAG || nmhdr.code == HDN_ITEMCHANGINGA || nmhdr.code == HDN_ITEMCHANGINGW)
                     {
                         EndEditing(false);
@@ -453,7 +449,7 @@ namespace ExtendedControls
         /// <summary>
         /// Remembers the previous price and description and starts editing the clicked sub item
         /// </summary>
-        private void listViewEx1_SubItemClicked(object sender, SubItemEventArgs e)
+        private void ExtendedListView_SubItemClicked(object sender, SubItemEventArgs e)
         {
             // Both old values are taken on every click, whichever column it is, so the end-edit
             // handler can tell whether the text really changed.
@@ -467,7 +463,7 @@ namespace ExtendedControls
         /// Runs inside EndEditing, before DisplayText is written into the sub item, so any change
         /// made to e.DisplayText here is what gets stored.
         /// </summary>
-        private void listViewEx1_SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
+        private void ExtendedListView_SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
         {
             // validating price
              if (e.SubItem == 1)
@@ -485,7 +481,7 @@ namespace ExtendedControls
                     }
 
                     //This code makes inserted number to Money format number
-                    decimal temp = decimal.Parse(e.DisplayText);
+                    decimal.Parse(e.DisplayText);
                     // decimal.Parse only checks the whole text. The kept text is cut, not rounded.
                     // "13,456": comma at 2, 6-2=4>2, so "13,45". "13,4": 4-2=2, so "13,4" stays.
                     int startOfDecimal = e.DisplayText.IndexOf(",");
