@@ -837,7 +837,7 @@ namespace ChannelsAndFeeds
 
 		private void listViewNormal_CreateAddRemoveModifyItems()
 		{
-			string imageFromDB = "";
+			string fileName = "";
 			
 			string[] HTML_file_part_1 = {
 											"<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.0 Transitional//EN\">",
@@ -1269,7 +1269,7 @@ namespace ChannelsAndFeeds
 					uint itemCounter= 0;
 					foreach (ListViewItem item in listViewNormal.Items)
 					{
-						imageFromDB= item.SubItems[2].Text + "." + item.SubItems[3].Text;
+						fileName= item.SubItems[2].Text + "." + item.SubItems[3].Text;
 						// Rows alternate two grey backgrounds by even or odd index.
 						if (item.Index %2 == 0)
 						{
@@ -1313,7 +1313,7 @@ namespace ChannelsAndFeeds
 							}
 						}
 						fileItemName.Add((string)item.SubItems[1].Text);
-						fileItemLink.Add((string)imageFromDB);
+						fileItemLink.Add((string)fileName);
 						fileItemType.Add((string)item.SubItems[3].Text);
 						fileItemSize.Add((string)item.SubItems[4].Text);
 						fileItemDate.Add((string)item.SubItems[5].Text);
@@ -1322,10 +1322,10 @@ namespace ChannelsAndFeeds
 						// file, and the HTML refers to that name. If no icon could be made,
 						// imageIcon is null here and the whole page write drops into the outer
 						// catch.
-						imageIcon.Save((getPaths.installedDirectory + "\\WebServer\\" + imageFromDB + ".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
+						imageIcon.Save((getPaths.installedDirectory + "\\WebServer\\" + fileName + ".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
 						imageIcon.Dispose();
 						imageIcon= null;
-						string linkText = EncodeText(imageFromDB);
+						string linkText = EncodeText(fileName);
 						// Non-image rows with a price above zero link to the icon ".jpg" rather
 						// than to the file itself, so the page never points at the paid file.
 						// Decimal.Parse throws on a price that is not a number, which aborts the
@@ -2144,7 +2144,7 @@ namespace ChannelsAndFeeds
 		// Send link via email (Normal)
 		private void buttonSendLinkToSomeComputerViaEmailNormal_Click(object sender, System.EventArgs e)
 		{
-			string imageFromDB = "";
+			string mailBody = "";
 			StreamReader streamLocal = null;
 			try
 			{
@@ -2152,15 +2152,15 @@ namespace ChannelsAndFeeds
 				// If the file cannot be read, or the link would be longer than a command line holds
 				// (32767 characters), the body falls back to the page URL.
 				streamLocal = new StreamReader( getPaths.installedDirectory + "WebServer\\Files.html",Encoding.GetEncoding( "ISO-8859-1" ) );
-				imageFromDB = Uri.EscapeDataString(streamLocal.ReadToEnd());
+				mailBody = Uri.EscapeDataString(streamLocal.ReadToEnd());
 				streamLocal.Close();
 				streamLocal = null;
-				if (imageFromDB.Length > 32000)
+				if (mailBody.Length > 32000)
 					throw new PathTooLongException();
 			}
 			catch
 			{
-				imageFromDB = this.ipWebServerAddress + "Files.html";
+				mailBody = this.ipWebServerAddress + "Files.html";
 				streamLocal = null;
 			}
 			Process.Start(
@@ -2172,7 +2172,7 @@ namespace ChannelsAndFeeds
 				this.ipWebServerAddress +
 				"Files.html" + 
 				"&Body=" + 
-				imageFromDB
+				mailBody
 				);
 			GC.Collect();
 		}
@@ -2274,7 +2274,7 @@ namespace ChannelsAndFeeds
 
 		private void listViewMobile_CreateAddRemoveModifyItems()
 		{
-			string imageFromDB = "";
+			string fileName = "";
 
 			// Mobile feed generator
 			string[] WML_file_part_1 = {
@@ -2314,7 +2314,7 @@ namespace ChannelsAndFeeds
 					{
 						imageIcon = null;
 					}
-						imageFromDB = itemNormal.SubItems[2].Text + "." + itemNormal.SubItems[3].Text ;
+						fileName = itemNormal.SubItems[2].Text + "." + itemNormal.SubItems[3].Text ;
 						sw.WriteLine("<tr>");
 						sw.WriteLine("	<td><b>No:</b></td>");
 						sw.WriteLine("	<td><i>" + itemNormal.SubItems[0].Text + "</i></td>");
@@ -2325,7 +2325,7 @@ namespace ChannelsAndFeeds
 						sw.WriteLine("</tr>");
 						sw.WriteLine("<tr>");
 						sw.WriteLine("	<td><b>Name:</b></td>");
-						sw.WriteLine("	<td><a href=\"" + this.ipWebServerAddress + "" + EncodeText(imageFromDB) + "\"><small><i>" + EncodeText(itemNormal.SubItems[2].Text) + "</i></small></a></td>");
+						sw.WriteLine("	<td><a href=\"" + this.ipWebServerAddress + "" + EncodeText(fileName) + "\"><small><i>" + EncodeText(itemNormal.SubItems[2].Text) + "</i></small></a></td>");
 						sw.WriteLine("</tr>");
 						sw.WriteLine("<tr>");
 						sw.WriteLine("	<td><b>Type:</b></td>");
@@ -2901,21 +2901,21 @@ namespace ChannelsAndFeeds
 		// Send link via email (Mobile)
 		private void buttonSendLinkToMobilePhoneViaEmail2Sms_Click(object sender, System.EventArgs e)
 		{
-			string imageFromDB = "";
+			string mailBody = "";
 			StreamReader streamLocal = null;
 			try
 			{
 				// Escaped for the link, as the normal page is.
 				streamLocal = new StreamReader( getPaths.installedDirectory + "WebServer\\Files.wml",Encoding.GetEncoding( "ISO-8859-1" ) );
-				imageFromDB = Uri.EscapeDataString(streamLocal.ReadToEnd());
+				mailBody = Uri.EscapeDataString(streamLocal.ReadToEnd());
 				streamLocal.Close();
 				streamLocal = null;
-				if (imageFromDB.Length > 32000)
+				if (mailBody.Length > 32000)
 					throw new PathTooLongException();
 			}
 			catch
 			{
-				imageFromDB = this.ipWebServerAddress + "Files.wml";
+				mailBody = this.ipWebServerAddress + "Files.wml";
 				streamLocal = null;
 			}
 			Process.Start(
@@ -2927,7 +2927,7 @@ namespace ChannelsAndFeeds
 				this.ipWebServerAddress + 
 				"Files.wml" + 
 				"&Body=" + 
-				imageFromDB
+				mailBody
 				);
 			GC.Collect();
 		}
