@@ -1259,7 +1259,7 @@ namespace ChannelsAndFeeds
 					for( short i=0; i< HTML_file_part_9.Length; i++ )
 						sw.WriteLine( HTML_file_part_9[i] );
 
-					ArrayList fileItemName= new ArrayList();
+					ArrayList fileItemPrice= new ArrayList();
 					ArrayList fileItemLink= new ArrayList();
 					ArrayList fileItemType= new ArrayList();
 					ArrayList fileItemSize= new ArrayList();
@@ -1312,7 +1312,7 @@ namespace ChannelsAndFeeds
 								}
 							}
 						}
-						fileItemName.Add((string)item.SubItems[1].Text);
+						fileItemPrice.Add((string)item.SubItems[1].Text);
 						fileItemLink.Add((string)fileName);
 						fileItemType.Add((string)item.SubItems[3].Text);
 						fileItemSize.Add((string)item.SubItems[4].Text);
@@ -1330,7 +1330,7 @@ namespace ChannelsAndFeeds
 						// than to the file itself, so the page never points at the paid file.
 						// Decimal.Parse throws on a price that is not a number, which aborts the
 						// page.
-						if (isImage[itemCounter] == false && Decimal.Parse((string)fileItemName[(int)itemCounter]) > 0)
+						if (isImage[itemCounter] == false && Decimal.Parse((string)fileItemPrice[(int)itemCounter]) > 0)
 						{
 							sw.WriteLine("	<td><a class=\"bodyOfTable\" href=\"" + this.ipWebServerAddress + "" + linkText + ".jpg\" target='_new'><img src=\"" + linkText + ".jpg\" width=\"16\" height=\"16\" align=\"absmiddle\" border=\"0\"></a></td>");
 							sw.WriteLine("	<td><a class=\"bodyOfTable\" href=\"" + this.ipWebServerAddress + "" + linkText + ".jpg\" target='_new'>" + EncodeText(item.SubItems[1].Text) + "</a></td>");
@@ -1391,7 +1391,7 @@ namespace ChannelsAndFeeds
 							// show images tags
 							sw.WriteLine("		<tr><td><a href=\"" + this.ipWebServerAddress + "" + EncodeText((string)fileItemLink[i]) + "\" target='_new'><img src=\"" + EncodeText((string)fileItemLink[i]) + "\" width=\"100\" height=\"80\" border=0></a></td></tr>");
 						}
-						else if (Decimal.Parse((string)fileItemName[i]) > 0)
+						else if (Decimal.Parse((string)fileItemPrice[i]) > 0)
 						{
 							// show files tags
 							sw.WriteLine("		<tr><td><a href=\"" + this.ipWebServerAddress + "" + EncodeText((string)fileItemLink[i]) + ".jpg\" target='_new'><img src=\"" + EncodeText((string)fileItemLink[i]) + ".jpg\" width=\"100\" height=\"80\" border=0></a></td></tr>");
@@ -1416,9 +1416,9 @@ namespace ChannelsAndFeeds
 						// Price
 						sw.WriteLine("		<tr>");
 						sw.WriteLine("			<td class=\"PictureTableHead\">Price [&#8364;]:</td>");
-						sw.WriteLine("			<td class=\"PictureTableBody\">" + EncodeText((string)fileItemName[i]) + "</td>");
+						sw.WriteLine("			<td class=\"PictureTableBody\">" + EncodeText((string)fileItemPrice[i]) + "</td>");
 						// for normal only (for adding to Shopping Cart)
-						if ( String.Compare((string)fileItemName[i], "0", true) != 0)
+						if ( String.Compare((string)fileItemPrice[i], "0", true) != 0)
 						{
 							sw.WriteLine("			<td><input type=\"hidden\" name=\"item" + i + "_name\" value=\"" + EncodeText((string)fileItemLink[i]) + "\"></td>");
 						}
@@ -1540,12 +1540,12 @@ namespace ChannelsAndFeeds
 									}
 								}
 							}
-						if ( String.Compare((string)fileItemName[i], "0", true) != 0)
+						if ( String.Compare((string)fileItemPrice[i], "0", true) != 0)
 						{
 							// for normal only (for adding to Shopping Cart)
 							sw.WriteLine("		<tr>");
 							sw.WriteLine("			<td class=\"PictureTableHead\">Add to Shopping Cart:</td>");
-							sw.WriteLine("			<td class=\"PictureTableBody\"><input type=\"checkbox\" size=\"10\" name=\"item" + i + "\" onclick=\"count()\" value=\"" + EncodeText(((string)fileItemName[i]).Replace(",", ".")) + "\"></td>");
+							sw.WriteLine("			<td class=\"PictureTableBody\"><input type=\"checkbox\" size=\"10\" name=\"item" + i + "\" onclick=\"count()\" value=\"" + EncodeText(((string)fileItemPrice[i]).Replace(",", ".")) + "\"></td>");
 							sw.WriteLine("		</tr>");
 						}
 						sw.WriteLine("	</table>");
@@ -1558,7 +1558,7 @@ namespace ChannelsAndFeeds
 						sw.WriteLine("");
 						itemCounter++;
 					}
-					fileItemName.Clear();
+					fileItemPrice.Clear();
 					fileItemLink.Clear();
 					fileItemType.Clear();
 					fileItemSize.Clear();
