@@ -1282,7 +1282,7 @@ namespace ChannelsAndFeeds
 						try
 						{
 							// show images tags
-							Image originalImage = Image.FromFile((string)item.SubItems[7].Text);
+							Image originalImage = Image.FromFile(item.SubItems[7].Text);
 							imageIcon = originalImage.GetThumbnailImage(16, 16, null, IntPtr.Zero);
 							originalImage.Dispose();
 							originalImage = null;
@@ -1312,12 +1312,12 @@ namespace ChannelsAndFeeds
 								}
 							}
 						}
-						fileItemPrice.Add((string)item.SubItems[1].Text);
-						fileItemLink.Add((string)fileName);
-						fileItemType.Add((string)item.SubItems[3].Text);
-						fileItemSize.Add((string)item.SubItems[4].Text);
-						fileItemDate.Add((string)item.SubItems[5].Text);
-						fileItemDesc.Add((string)item.SubItems[6].Text);
+						fileItemPrice.Add(item.SubItems[1].Text);
+						fileItemLink.Add(fileName);
+						fileItemType.Add(item.SubItems[3].Text);
+						fileItemSize.Add(item.SubItems[4].Text);
+						fileItemDate.Add(item.SubItems[5].Text);
+						fileItemDesc.Add(item.SubItems[6].Text);
 						// Every row writes its 16x16 icon as "name.ext.jpg" next to the shared
 						// file, and the HTML refers to that name. If no icon could be made,
 						// imageIcon is null here and the whole page write drops into the outer
@@ -1460,7 +1460,7 @@ namespace ChannelsAndFeeds
 									// Tags are read from the source path in column 7, not from the
 									// web folder copy, because a priced image there has been
 									// replaced by a thumbnail.
-									theImage = Image.FromFile((string)listViewNormal.Items[i].SubItems[7].Text);
+									theImage = Image.FromFile(listViewNormal.Items[i].SubItems[7].Text);
 									infoTags = new ArrayList();
 									GrabMp3andPictureTags grabPictureTags = new GrabMp3andPictureTags();
 									grabPictureTags.ReadTags_Graphics(ref theImage, ref infoTags);
@@ -1513,7 +1513,7 @@ namespace ChannelsAndFeeds
 									{
 										infoTags = new ArrayList();
 										GrabMp3andPictureTags grabMp3 = new GrabMp3andPictureTags();
-										grabMp3.MP3_ReadTags((string)listViewNormal.Items[i].SubItems[7].Text, ref infoTags);
+										grabMp3.MP3_ReadTags(listViewNormal.Items[i].SubItems[7].Text, ref infoTags);
 										if (infoTags.Count > 0)
 										{
 											sw.WriteLine("		<tr>");
@@ -2308,7 +2308,7 @@ namespace ChannelsAndFeeds
 					imageIcon = null;
 					try
 					{
-						imageIcon = Image.FromFile((string)itemNormal.SubItems[7].Text);
+						imageIcon = Image.FromFile(itemNormal.SubItems[7].Text);
 					}
 					catch
 					{
@@ -2543,7 +2543,7 @@ namespace ChannelsAndFeeds
 				Image mobileIcon = null;
 				try
 				{
-					mobileIcon = Image.FromFile((string)item.SubItems[8].Text);
+					mobileIcon = Image.FromFile(item.SubItems[8].Text);
 					this.comboBoxPictureFormatsMobile.Enabled = true;
 					this.buttonChangeSizeAndFormatOfSelectedPicturesMobile.Enabled = true;
 				}
