@@ -654,7 +654,7 @@ namespace ChannelsAndFeeds
 				try
 				{
 					Win32Api.SHFILEINFO shellFileInfo = new Win32Api.SHFILEINFO();
-					Win32Api.SHGetFileInfo(fullPath, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), 0x101);
+					Win32Api.SHGetFileInfo(fullPath, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), Win32Api.SHGFI_ICON | Win32Api.SHGFI_SMALLICON);
 					imageIcon = Bitmap.FromHicon(shellFileInfo.hIcon);
 					// The shell icon handle is released as soon as it has been turned into a
 					// bitmap.
@@ -1295,7 +1295,7 @@ namespace ChannelsAndFeeds
 							try
 							{
 								Win32Api.SHFILEINFO shellFileInfo = new Win32Api.SHFILEINFO();
-								Win32Api.SHGetFileInfo(item.SubItems[7].Text, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), 0x101);
+								Win32Api.SHGetFileInfo(item.SubItems[7].Text, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), Win32Api.SHGFI_ICON | Win32Api.SHGFI_SMALLICON);
 								imageIcon = Bitmap.FromHicon(shellFileInfo.hIcon);
 								Win32Api.DestroyIcon(shellFileInfo.hIcon);
 							}
@@ -1812,7 +1812,7 @@ namespace ChannelsAndFeeds
 						try
 						{
 							shellFileInfo = new Win32Api.SHFILEINFO();
-							Win32Api.SHGetFileInfo(fileName, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), 0x101);
+							Win32Api.SHGetFileInfo(fileName, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), Win32Api.SHGFI_ICON | Win32Api.SHGFI_SMALLICON);
 							imageIcon = Bitmap.FromHicon(shellFileInfo.hIcon);
 							Win32Api.DestroyIcon(shellFileInfo.hIcon);
 						}
@@ -2077,7 +2077,7 @@ namespace ChannelsAndFeeds
 						try
 						{
 							Win32Api.SHFILEINFO shellFileInfo = new Win32Api.SHFILEINFO();
-							Win32Api.SHGetFileInfo(getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), 0x101);
+							Win32Api.SHGetFileInfo(getPaths.installedDirectory + "\\WebServer\\" + listViewNormal.Items[index].SubItems[2].Text + "." + listViewNormal.Items[index].SubItems[3].Text, 0, ref shellFileInfo, (uint) Marshal.SizeOf(shellFileInfo), Win32Api.SHGFI_ICON | Win32Api.SHGFI_SMALLICON);
 							imageIcon = Bitmap.FromHicon(shellFileInfo.hIcon);
 							Win32Api.DestroyIcon(shellFileInfo.hIcon);
 						}
