@@ -1778,7 +1778,7 @@ namespace ChannelsAndFeeds
 		{
 			if (this.InvokeRequired) { this.Invoke(new ThreadStart(buttonSelectFilesForShare_Click_Threading)); return; }
 			bool isItemAlreadyInItems;
-			string tempFile1, tempFile2;
+			string nameWithoutExtension, extension;
 			Image imageIcon;
 			Win32Api.SHFILEINFO shellFileInfo;
 			System.IO.FileInfo getFileInfo;
@@ -1788,12 +1788,12 @@ namespace ChannelsAndFeeds
 				isItemAlreadyInItems = false;
 				foreach (ListViewItem item in listViewNormal.Items)
 				{
-					tempFile1 = Path.GetFileNameWithoutExtension( fileName );
-					tempFile2 = Path.GetExtension( fileName ).Trim(new char[]{'.', '\\'});
+					nameWithoutExtension = Path.GetFileNameWithoutExtension( fileName );
+					extension = Path.GetExtension( fileName ).Trim(new char[]{'.', '\\'});
 					// Files are matched by name and extension only, with case counted. All copies
 					// go into one flat web folder, so two sources with the same file name would
 					// overwrite each other there.
-					if (String.Compare(tempFile1 + tempFile2, item.SubItems[2].Text + item.SubItems[3].Text) == 0)
+					if (String.Compare(nameWithoutExtension + extension, item.SubItems[2].Text + item.SubItems[3].Text) == 0)
 					{
 						isItemAlreadyInItems = true;
 						break;
