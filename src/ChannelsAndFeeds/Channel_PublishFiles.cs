@@ -103,7 +103,7 @@ namespace ChannelsAndFeeds
             {
                 bool existsFile = false;
                 string source = "";
-                uint indexListViewNormalItems = 0;
+                int indexListViewNormalItems = 0;
 
                 for (int index = 0; index < feedPublishFiles.Items.Length; index++)
                 {
@@ -134,7 +134,7 @@ namespace ChannelsAndFeeds
                             feedPublishFiles.Items[index].Source,
                             feedPublishFiles.Items[index].Price,
                             feedPublishFiles.Items[index].Description,
-                            (int)indexListViewNormalItems);
+                            indexListViewNormalItems);
 
                         indexListViewNormalItems++;
                     }
