@@ -716,7 +716,7 @@ namespace ChannelsAndFeeds {
                 Stream stream=null;
                 Image tempImage=null;
                 string []setFtpSettings;
-                string firstFtpString, thirdFtpString, fourthFtpString, fourthFtpString_1, fourthFtpString_2;
+                string ftpHostAndPath, ftpUser, ftpPassword, ftpHost, ftpRemotePath;
                 // The prefix test is case-sensitive, so only text starting with lower-case "ftp"
                 // takes the FtpClient path. Everything else goes to WebRequest.Create, which picks
                 // the handler from the URI scheme.
@@ -739,35 +739,35 @@ namespace ChannelsAndFeeds {
                     // ignore the rest.
                     setFtpSettings = this.textBoxUrl.Text.Split(new char[] { ' ' });
                     if (setFtpSettings.Length <= 1) {
-                        firstFtpString = this.textBoxUrl.Text;
-                        thirdFtpString = "anonymous";
-                        fourthFtpString = "anonymous@anonymous.net";
+                        ftpHostAndPath = this.textBoxUrl.Text;
+                        ftpUser = "anonymous";
+                        ftpPassword = "anonymous@anonymous.net";
                     }
                     else if(setFtpSettings.Length == 2) {
-                        firstFtpString = setFtpSettings[0];
-                        thirdFtpString = setFtpSettings[1];
-                        fourthFtpString = "anonymous@anonymous.net";
+                        ftpHostAndPath = setFtpSettings[0];
+                        ftpUser = setFtpSettings[1];
+                        ftpPassword = "anonymous@anonymous.net";
                     }
                     else {
-                        firstFtpString = setFtpSettings[0];
-                        thirdFtpString = setFtpSettings[1];
-                        fourthFtpString = setFtpSettings[2];
+                        ftpHostAndPath = setFtpSettings[0];
+                        ftpUser = setFtpSettings[1];
+                        ftpPassword = setFtpSettings[2];
                     }
                     // The FTP first token is split at its first '/': "host/dir/cam.jpg" gives host
                     // "host" and remote path "dir/cam.jpg". Without a '/', IndexOf returns -1,
                     // Substring throws, and the general catch colours the marker
                     // LightGoldenrodYellow.
-                    fourthFtpString_1 = firstFtpString.Substring(0, firstFtpString.IndexOf('/', 0));
-                    fourthFtpString_1 = fourthFtpString_1.Trim(new Char[] { '/' });
-                    fourthFtpString_2 = firstFtpString.Substring(firstFtpString.IndexOf('/', 0));
-                    fourthFtpString_2 = fourthFtpString_2.Trim(new Char[] { '/' });
-                    FtpClient client = new FtpClient(fourthFtpString_1, thirdFtpString, fourthFtpString);
+                    ftpHost = ftpHostAndPath.Substring(0, ftpHostAndPath.IndexOf('/', 0));
+                    ftpHost = ftpHost.Trim(new Char[] { '/' });
+                    ftpRemotePath = ftpHostAndPath.Substring(ftpHostAndPath.IndexOf('/', 0));
+                    ftpRemotePath = ftpRemotePath.Trim(new Char[] { '/' });
+                    FtpClient client = new FtpClient(ftpHost, ftpUser, ftpPassword);
                     client.Login();
                     client.BinaryMode = true;
                     // Every download of this feed reuses its own temporary file in the install
                     // directory. It is read back into an Image and then deleted, and a failed
                     // delete is ignored.
-                    client.Download(fourthFtpString_2,getPaths.installedDirectory+"ftpTempPicture"+indexChannel_Picture+"_"+indexFeed_Picture);
+                    client.Download(ftpRemotePath,getPaths.installedDirectory+"ftpTempPicture"+indexChannel_Picture+"_"+indexFeed_Picture);
                     client.Close();
                     FileStream ftpFileStream = new FileStream(getPaths.installedDirectory + "ftpTempPicture"+indexChannel_Picture+"_"+indexFeed_Picture, FileMode.Open);
                     try {
