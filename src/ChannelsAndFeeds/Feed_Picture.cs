@@ -843,8 +843,8 @@ namespace ChannelsAndFeeds {
                 if (radioButtonSaveInAviYes.Checked) {
                     try {
                         this.PostToWindowThread(delegate { this.checkBoxEnableDisable.Enabled = false; });
-                        string pathCompare = "";
-                        string compare = "";
+                        string aviPath = "";
+                        string aviFileStat = "";
                         try {
                             FileInfo fiPath1 = new FileInfo(this.saveInAviPath + textBoxTitle.Text + ".avi");
                             // The size limit is in decimal megabytes, so 50 means 50,000,000
@@ -853,20 +853,20 @@ namespace ChannelsAndFeeds {
                             if (fiPath1.Exists && fiPath1.Length > this.numericUpDownSizeOfAvi.Value * 1000000) {
                                 fiPath1.MoveTo(this.saveInAviPath + DateTime.UtcNow.ToString("dd-MM-yyyy_H-mm-ss_") + this.textBoxTitle.Text + ".avi");
                             }
-                            pathCompare = this.saveInAviPath + this.textBoxTitle.Text + ".avi";
+                            aviPath = this.saveInAviPath + this.textBoxTitle.Text + ".avi";
                         }
                         catch {
-                            pathCompare = this.saveInAviPath + this.textBoxTitle.Text + ".avi";
+                            aviPath = this.saveInAviPath + this.textBoxTitle.Text + ".avi";
                         }
                         // A non-empty value marks an AVI write in progress. Unchecking the enable
                         // box waits while "<path>_Temp.avi" exists.
-                        currentOpenedAviFile = pathCompare;//It was close after creating avifile but then we use it in timer method
+                        currentOpenedAviFile = aviPath;//It was close after creating avifile but then we use it in timer method
                         if (String.Compare(this.comboBoxCompressor.Text, "1.No", true) == 0) {
-                            aw = new AviWork(pathCompare, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, false, false);
+                            aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, false, false);
                         }
                         else if (String.Compare(this.comboBoxCompressor.Text, "2.Previous", true) == 0) {
                             if(isExistSelectVideoCompressorFromDilag) {
-                                aw = new AviWork(pathCompare, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
+                                aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
                             }
                             else {
                                 // The one-argument AviWork fills the options structure, and the
@@ -874,29 +874,29 @@ namespace ChannelsAndFeeds {
                                 // lets "2.Previous" reuse these options on later frames.
                                 selectVideoCompressorFromDialog = default(AviInstruments.AVICOMPRESSOPTIONS);
                                 aw = new AviWork(ref selectVideoCompressorFromDialog);
-                                aw = new AviWork(pathCompare, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
+                                aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
                                 isExistSelectVideoCompressorFromDilag = true;
                             }
                         }
                         else {
                             selectVideoCompressorFromDialog = default(AviInstruments.AVICOMPRESSOPTIONS);
                             aw = new AviWork(ref selectVideoCompressorFromDialog);
-                            aw = new AviWork(pathCompare, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
+                            aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
                             isExistSelectVideoCompressorFromDilag = true;
                             // Switching the choice to "2.Previous" makes later frames reuse the
                             // options picked just now instead of asking again.
                             this.PostToWindowThread(delegate { comboBoxCompressor.Text = "2.Previous"; });
                         }
                         currentOpenedAviFile = "";
-                        currentOpenedAviFile = pathCompare;
-                        // This overload writes a description of the AVI file into compare, which
+                        currentOpenedAviFile = aviPath;
+                        // This overload writes a description of the AVI file into aviFileStat, which
                         // is then appended to the compressor and size tooltips.
-                        aw = new AviWork(pathCompare, ref compare);
+                        aw = new AviWork(aviPath, ref aviFileStat);
                         this.PostToWindowThread(delegate {
-                            toolTip.SetToolTip(labelCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + compare);
-                            toolTip.SetToolTip(comboBoxCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + compare);
-                            toolTip.SetToolTip(labelSizeOfAvi,"Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n"+compare);
-                            toolTip.SetToolTip(numericUpDownSizeOfAvi, "Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n" + compare);
+                            toolTip.SetToolTip(labelCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + aviFileStat);
+                            toolTip.SetToolTip(comboBoxCompressor,"Choose to Use Video Compressor for Current Avi File to Keep More HDD Place\nAvi File Info:\n" + aviFileStat);
+                            toolTip.SetToolTip(labelSizeOfAvi,"Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n"+aviFileStat);
+                            toolTip.SetToolTip(numericUpDownSizeOfAvi, "Set Size of Each Avi File in Mega Bytes\nAvi File Info:\n" + aviFileStat);
                         });
                         currentOpenedAviFile = "";
                         this.PostToWindowThread(delegate { this.checkBoxEnableDisable.Enabled = true; });
