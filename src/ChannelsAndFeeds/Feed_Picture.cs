@@ -41,7 +41,7 @@ namespace ChannelsAndFeeds {
         /// <summary>
         /// True once compressor options have been chosen, so "2.Previous" can reuse them.
         /// </summary>
-        bool isExistSelectVideoCompressorFromDilag = false;
+        bool isVideoCompressorSelected = false;
         public string                           saveInPicturesPath;
         public string                           saveInAviPath;
         FilesAndPaths getPaths;
@@ -865,7 +865,7 @@ namespace ChannelsAndFeeds {
                             aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, false, false);
                         }
                         else if (String.Compare(this.comboBoxCompressor.Text, "2.Previous", true) == 0) {
-                            if(isExistSelectVideoCompressorFromDilag) {
+                            if(isVideoCompressorSelected) {
                                 aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
                             }
                             else {
@@ -875,14 +875,14 @@ namespace ChannelsAndFeeds {
                                 selectVideoCompressorFromDialog = default(AviInstruments.AVICOMPRESSOPTIONS);
                                 aw = new AviWork(ref selectVideoCompressorFromDialog);
                                 aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
-                                isExistSelectVideoCompressorFromDilag = true;
+                                isVideoCompressorSelected = true;
                             }
                         }
                         else {
                             selectVideoCompressorFromDialog = default(AviInstruments.AVICOMPRESSOPTIONS);
                             aw = new AviWork(ref selectVideoCompressorFromDialog);
                             aw = new AviWork(aviPath, ref bm, pictureBox.Width, pictureBox.Height, (int)numericUpDownFrameRate.Value, true, false, ref selectVideoCompressorFromDialog);
-                            isExistSelectVideoCompressorFromDilag = true;
+                            isVideoCompressorSelected = true;
                             // Switching the choice to "2.Previous" makes later frames reuse the
                             // options picked just now instead of asking again.
                             this.PostToWindowThread(delegate { comboBoxCompressor.Text = "2.Previous"; });
