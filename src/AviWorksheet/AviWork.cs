@@ -521,20 +521,20 @@ namespace AviWorksheet
 				throw new Exception(("Invalid frame position: " + position));
 			}
 			AviInstruments.AVISTREAMINFO streamInfo = this.GetStreamInfo(this.aviStream_old);
-			int count = AviInstruments.AVIStreamStart(this.aviStream_old.ToInt32());
+			int start = AviInstruments.AVIStreamStart(this.aviStream_old.ToInt32());
 			// The return value is a pointer to a packed DIB (header then pixels), or 0 on failure.
-			// It is read as memory through err.
-			IntPtr err = AviInstruments.AVIStreamGetFrame(this.getFrameObject_old, (count + position));
+			// It is read as memory through dib.
+			IntPtr dib = AviInstruments.AVIStreamGetFrame(this.getFrameObject_old, (start + position));
 			AviInstruments.BITMAPINFOHEADER hdr = default(AviInstruments.BITMAPINFOHEADER);
-			if ((err == IntPtr.Zero)) {
+			if ((dib == IntPtr.Zero)) {
 				throw new Exception("Exception in VideoStreamGetFrame");
 			}
-			hdr = ((AviInstruments.BITMAPINFOHEADER)(Marshal.PtrToStructure(err, hdr.GetType())));
+			hdr = ((AviInstruments.BITMAPINFOHEADER)(Marshal.PtrToStructure(dib, hdr.GetType())));
 			if ((hdr.biSizeImage < 1)) {
 				throw new Exception("Exception in VideoStreamGetFrame");
 			}
 			byte[] rgb;
-			long pos = (err.ToInt64() + Marshal.SizeOf(hdr));
+			long pos = (dib.ToInt64() + Marshal.SizeOf(hdr));
 			if ((hdr.biBitCount < 16)) {
 				// Below 16 bpp a palette follows the header, so PALETTE_SIZE extra bytes are
 				// copied along with the pixels.
@@ -544,7 +544,7 @@ namespace AviWorksheet
 				rgb = new byte[hdr.biSizeImage];
 			}
 			for (int i = 0; (i < rgb.Length); i++) {
-				rgb[i] = (byte)Marshal.ReadByte(new IntPtr(pos));
+				rgb[i] = Marshal.ReadByte(new IntPtr(pos));
 				pos++;
 			}
 			byte[] infoheader = new byte[Marshal.SizeOf(hdr)];
@@ -552,7 +552,7 @@ namespace AviWorksheet
 			Marshal.StructureToPtr(hdr, ip, false);
 			pos = ip.ToInt64();
 			for (int i = 0; (i < infoheader.Length); i++) {
-				infoheader[i] = (byte)Marshal.ReadByte(new IntPtr(pos));
+				infoheader[i] = Marshal.ReadByte(new IntPtr(pos));
 				pos++;
 			}
 			Marshal.FreeHGlobal(ip);
