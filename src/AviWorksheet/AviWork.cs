@@ -321,10 +321,10 @@ namespace AviWorksheet
 						&& (new_height != 0))) {
 				Bitmap bm = new Bitmap(new_width, new_height, PixelFormat.Format24bppRgb);
 				bm.SetResolution(this.selectedFrame.HorizontalResolution, this.selectedFrame.VerticalResolution);
-				Graphics graphId = Graphics.FromImage(bm);
-				graphId.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-				graphId.DrawImage(this.selectedFrame, new Rectangle(0, 0, new_width, new_height), new Rectangle(0, 0, this.selectedFrame.Width, this.selectedFrame.Height), GraphicsUnit.Pixel);
-				graphId.Dispose();
+				Graphics graphics = Graphics.FromImage(bm);
+				graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+				graphics.DrawImage(this.selectedFrame, new Rectangle(0, 0, new_width, new_height), new Rectangle(0, 0, this.selectedFrame.Width, this.selectedFrame.Height), GraphicsUnit.Pixel);
+				graphics.Dispose();
 				if ((this.selectedFrame != null)) {
 					this.selectedFrame.Dispose();
 				}
