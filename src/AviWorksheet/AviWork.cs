@@ -496,13 +496,12 @@ namespace AviWorksheet
 			this.countFrames_old = (AviInstruments.AVIStreamStart(this.aviStream_old.ToInt32()) + AviInstruments.AVIStreamLength(this.aviStream_old.ToInt32()));
 			AviInstruments.BITMAPINFOHEADER hdr = default(AviInstruments.BITMAPINFOHEADER);
 			int size_head = Marshal.SizeOf(hdr);
-			AviInstruments.AVISTREAMINFO strInfo = this.GetStreamInfo(this.aviStream_old);
 			hdr.biBitCount = this.countBitsPerPixel_old;
 			hdr.biClrImportant = 0;
 			hdr.biClrUsed = 0;
 			hdr.biCompression = 0;
-			hdr.biHeight = (int) strInfo.rcFrame.bottom;
-			hdr.biWidth = (int) strInfo.rcFrame.right;
+			hdr.biHeight = (int) streamInfo.rcFrame.bottom;
+			hdr.biWidth = (int) streamInfo.rcFrame.right;
 			hdr.biPlanes = 1;
 			hdr.biSize = size_head;
 			hdr.biXPelsPerMeter = 0;
@@ -520,7 +519,6 @@ namespace AviWorksheet
 			if ((position > this.countFrames_old)) {
 				throw new Exception(("Invalid frame position: " + position));
 			}
-			AviInstruments.AVISTREAMINFO streamInfo = this.GetStreamInfo(this.aviStream_old);
 			int start = AviInstruments.AVIStreamStart(this.aviStream_old.ToInt32());
 			// The return value is a pointer to a packed DIB (header then pixels), or 0 on failure.
 			// It is read as memory through dib.
