@@ -1107,14 +1107,12 @@ namespace ChannelsAndFeeds {
         }
 
         private void buttonPictureBoxOriginalSize_Click(object sender, EventArgs e) {
-            string[] splitOriginalValueOfPictureBox = new string[2];
-            splitOriginalValueOfPictureBox = this.buttonPictureBoxOriginalSize.Text.Split(new char[] { '-' });
-            string[] splitOriginalValueOfPictureBox2 = new string[2];
+            string[] captionParts = this.buttonPictureBoxOriginalSize.Text.Split(new char[] { '-' });
             // The caption "Original Size - 640x480" splits at '-' into " 640x480", then at 'x'
             // into " 640" and "480". int.Parse accepts the surrounding spaces.
-            splitOriginalValueOfPictureBox2 = splitOriginalValueOfPictureBox.Length > 1 ? splitOriginalValueOfPictureBox[1].Split(new char[] { 'x' }) : new string[0];
+            string[] originalSize = captionParts.Length > 1 ? captionParts[1].Split(new char[] { 'x' }) : new string[0];
             try {
-                this.numericUpDownWidth.Value = pictureBox.Width = int.Parse(splitOriginalValueOfPictureBox2[0]);
+                this.numericUpDownWidth.Value = pictureBox.Width = int.Parse(originalSize[0]);
             }
             catch {
                 // Before any download the caption has no size, so parsing fails and the designer
@@ -1122,7 +1120,7 @@ namespace ChannelsAndFeeds {
                 this.numericUpDownWidth.Value = pictureBox.Width = 100;
             }
             try {
-                this.numericUpDownHeight.Value = pictureBox.Height = int.Parse(splitOriginalValueOfPictureBox2[1]);
+                this.numericUpDownHeight.Value = pictureBox.Height = int.Parse(originalSize[1]);
             }
             catch {
                 this.numericUpDownHeight.Value = pictureBox.Height = 80;
