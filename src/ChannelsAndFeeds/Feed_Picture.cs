@@ -887,8 +887,6 @@ namespace ChannelsAndFeeds {
                             // options picked just now instead of asking again.
                             this.PostToWindowThread(delegate { comboBoxCompressor.Text = "2.Previous"; });
                         }
-                        currentOpenedAviFile = "";
-                        currentOpenedAviFile = aviPath;
                         // This overload writes a description of the AVI file into aviFileStat, which
                         // is then appended to the compressor and size tooltips.
                         aw = new AviWork(aviPath, ref aviFileStat);
@@ -1101,7 +1099,6 @@ namespace ChannelsAndFeeds {
                     break;
                 }
                 saveThumbImage.Dispose();
-                saveThumbImage = null;
             }
             GC.Collect();
         }
