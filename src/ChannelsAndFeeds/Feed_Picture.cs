@@ -846,12 +846,12 @@ namespace ChannelsAndFeeds {
                         string aviPath = "";
                         string aviFileStat = "";
                         try {
-                            FileInfo fiPath1 = new FileInfo(this.saveInAviPath + textBoxTitle.Text + ".avi");
+                            FileInfo aviFileInfo = new FileInfo(this.saveInAviPath + textBoxTitle.Text + ".avi");
                             // The size limit is in decimal megabytes, so 50 means 50,000,000
                             // bytes. An over-size file is renamed with a UTC timestamp and the
                             // title, and the next frame starts a fresh "<title>.avi".
-                            if (fiPath1.Exists && fiPath1.Length > this.numericUpDownSizeOfAvi.Value * 1000000) {
-                                fiPath1.MoveTo(this.saveInAviPath + DateTime.UtcNow.ToString("dd-MM-yyyy_H-mm-ss_") + this.textBoxTitle.Text + ".avi");
+                            if (aviFileInfo.Exists && aviFileInfo.Length > this.numericUpDownSizeOfAvi.Value * 1000000) {
+                                aviFileInfo.MoveTo(this.saveInAviPath + DateTime.UtcNow.ToString("dd-MM-yyyy_H-mm-ss_") + this.textBoxTitle.Text + ".avi");
                             }
                             aviPath = this.saveInAviPath + this.textBoxTitle.Text + ".avi";
                         }
