@@ -433,12 +433,12 @@ namespace ChannelsAndFeeds
                         catch
                         {                            
                             Win32Api.SHFILEINFO shfi = new Win32Api.SHFILEINFO();
-                            // Flags 256 | 1 are SHGFI_ICON and SHGFI_LARGEICON, which ask the
-                            // shell for the large icon associated with the file, used when the
+                            // SHGFI_ICON | SHGFI_SMALLICON ask the
+                            // shell for the small icon associated with the file, used when the
                             // file is not a readable image.
-                            Win32Api.SHGetFileInfo(getPaths.installedDirectory + @"WebServer\" + trimedFileName, (uint)0,
+                            Win32Api.SHGetFileInfo(getPaths.installedDirectory + @"WebServer\" + trimedFileName, 0,
                                     ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(shfi),
-                                    (uint)(256 | 1));
+                                    Win32Api.SHGFI_ICON | Win32Api.SHGFI_SMALLICON);
                             tempPicture = Bitmap.FromHicon(shfi.hIcon);
 
                         }                        
