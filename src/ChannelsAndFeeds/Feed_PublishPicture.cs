@@ -82,7 +82,7 @@ namespace ChannelsAndFeeds
 
                 bool itemFindInList;
                 string trimedFileName;
-                string file2Delete_FileName;
+                string fileExtension;
 
                 string createDimensionImage;
 
@@ -111,8 +111,8 @@ namespace ChannelsAndFeeds
                             // dot, the same way columns 1 and 2 are filled. So "cam1" + "jpg"
                             // matches a row whose Name is "cam1" and whose Type is "jpg".
                             trimedFileName = Path.GetFileNameWithoutExtension(fullPath);
-                            file2Delete_FileName = Path.GetExtension(fullPath).Trim(new char[2] { '.', '\\' });
-                            if (String.Compare((trimedFileName + file2Delete_FileName), (lvi.SubItems[1].Text + lvi.SubItems[2].Text)) == 0)
+                            fileExtension = Path.GetExtension(fullPath).Trim(new char[2] { '.', '\\' });
+                            if (String.Compare((trimedFileName + fileExtension), (lvi.SubItems[1].Text + lvi.SubItems[2].Text)) == 0)
                             {
                                 itemFindInList = true;
                                 break;
@@ -353,7 +353,7 @@ namespace ChannelsAndFeeds
                                             "\t<td>Description</td>",
                                             "</tr>"
                                         };
-            string[] header1 = new string[6] 
+            string[] previewHeader = new string[6] 
                                         {
                                             "</table>",
                                             "\r\n",
@@ -389,7 +389,7 @@ namespace ChannelsAndFeeds
                         file.WriteLine(header[h]);
 
                     // body part 1
-                    ArrayList indexInserted = new ArrayList();
+                    ArrayList fileNames = new ArrayList();
                     ArrayList type = new ArrayList();
                     ArrayList size = new ArrayList();
                     ArrayList dimension = new ArrayList();
@@ -423,7 +423,7 @@ namespace ChannelsAndFeeds
                             // Only rows whose file opens as an image go into these parallel lists.
                             // So the preview grid below shows pictures only, and index i is the
                             // same picture in all six lists.
-                            indexInserted.Add(trimedFileName);
+                            fileNames.Add(trimedFileName);
                             type.Add(lvi.SubItems[2].Text);
                             size.Add(lvi.SubItems[3].Text);
                             dimension.Add(lvi.SubItems[4].Text);
@@ -462,15 +462,15 @@ namespace ChannelsAndFeeds
                         file.WriteLine("</tr>");
                     }
 
-                    for (ushort h = 0; h < header1.Length; h++)
-                        file.WriteLine(header1[h]);
+                    for (ushort h = 0; h < previewHeader.Length; h++)
+                        file.WriteLine(previewHeader[h]);
 
                     // Three previews go in each table row. After the third, the row is closed and
                     // a new one is opened. For example, 7 pictures give rows of 3, 3 and 1.
-                    uint picturesPerString = 0;
-                    for (int i = 0; i < indexInserted.Count; i++)
+                    uint picturesPerRow = 0;
+                    for (int i = 0; i < fileNames.Count; i++)
                     {
-                        if(picturesPerString == 3)
+                        if(picturesPerRow == 3)
                         {
                             file.WriteLine("</td>");
                             file.WriteLine("</tr>");
@@ -478,7 +478,7 @@ namespace ChannelsAndFeeds
                             file.WriteLine("<td>");
                             file.WriteLine("");
                         
-                            picturesPerString = 0;
+                            picturesPerRow = 0;
                         }
                         
                         file.WriteLine("<table>");
@@ -487,7 +487,7 @@ namespace ChannelsAndFeeds
                         file.WriteLine("\t<table>");
                         // Previews are forced to 100x80 in the page whatever the real size, and
                         // the src is relative to the page folder.
-                        file.WriteLine("\t\t<tr><td><a href=\"" + ipWebServerAddress + (string)indexInserted[i] + "\" target='_new'><img src=\"" + (string)indexInserted[i] + "\" width=\"100\" height=\"80\" border=0></a></td></tr>");
+                        file.WriteLine("\t\t<tr><td><a href=\"" + ipWebServerAddress + fileNames[i] + "\" target='_new'><img src=\"" + fileNames[i] + "\" width=\"100\" height=\"80\" border=0></a></td></tr>");
                         file.WriteLine("\t</table>");
                         file.WriteLine("\t</td>");
                         file.WriteLine("</tr>");
@@ -496,34 +496,34 @@ namespace ChannelsAndFeeds
                         file.WriteLine("\t<table width=\"200\">");
                         file.WriteLine("\t\t<tr>");
                         file.WriteLine("\t\t\t<td class=\"PictureTableHead\">Name:</td>");
-                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + (string)indexInserted[i] + "</td>");
+                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + fileNames[i] + "</td>");
                         file.WriteLine("\t\t</tr>");
                         file.WriteLine("\t\t<tr>");
                         file.WriteLine("\t\t\t<td class=\"PictureTableHead\">Type:</td>");
-                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + (string)type[i] + "</td>");
+                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + type[i] + "</td>");
                         file.WriteLine("\t\t</tr>");
                         file.WriteLine("\t\t<tr>");
                         file.WriteLine("\t\t\t<td class=\"PictureTableHead\">Size:</td>");
-                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + (string)size[i] + "</td>");
+                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + size[i] + "</td>");
                         file.WriteLine("\t\t</tr>");
                         file.WriteLine("\t\t<tr>");
                         file.WriteLine("\t\t\t<td class=\"PictureTableHead\">Dimension:</td>");
-                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + (string)dimension[i] + "</td>");
+                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + dimension[i] + "</td>");
                         file.WriteLine("\t\t</tr>");
                         file.WriteLine("\t\t<tr>");
                         file.WriteLine("\t\t\t<td class=\"PictureTableHead\">Date:</td>");
-                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + (string)date[i] + "</td>");
+                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + date[i] + "</td>");
                         file.WriteLine("\t\t</tr>");
                         file.WriteLine("\t\t<tr>");
                         file.WriteLine("\t\t\t<td class=\"PictureTableHead\">Description:</td>");
-                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + (string)description[i] + "</td>");
+                        file.WriteLine("\t\t\t<td class=\"PictureTableBody\">" + description[i] + "</td>");
                         file.WriteLine("\t\t</tr>");
 
                         System.Drawing.Image createImages = null;
                         ArrayList technicalInformation = null;
                         try
                         {
-                            createImages = Image.FromFile((getPaths.installedDirectory + @"\WebServer\" + (string)indexInserted[i]).Replace('\\', Path.DirectorySeparatorChar));
+                            createImages = Image.FromFile((getPaths.installedDirectory + @"\WebServer\" + fileNames[i]).Replace('\\', Path.DirectorySeparatorChar));
                             technicalInformation = new ArrayList();
 
                             GrabMp3andPictureTags getAditionalInfo = new GrabMp3andPictureTags();
@@ -573,10 +573,10 @@ namespace ChannelsAndFeeds
                         file.WriteLine("<td>");
                         file.WriteLine("");
 
-                        picturesPerString++;
+                        picturesPerRow++;
                     }
                     // body part 2  
-                    indexInserted.Clear();
+                    fileNames.Clear();
                     type.Clear();
                     size.Clear();
                     dimension.Clear();
