@@ -57,7 +57,7 @@ namespace ChannelsAndFeeds
 		public System.Windows.Forms.CheckBox checkBoxEnableDisableMobile;
 		private System.Windows.Forms.Button buttonSendLinkToMobilePhoneViaEmail2Sms;
 		private System.Windows.Forms.GroupBox groupBoxPublishToNormalBrowser;
-		private System.Windows.Forms.Button buttonLoadMonitoringPictuers;
+		private System.Windows.Forms.Button buttonLoadMonitoringFeeds;
 		private System.Windows.Forms.ListView listViewNormal;
 		private System.Windows.Forms.Button buttonSendLinkToSomeComputerViaEmailNormal;
 		public System.Windows.Forms.TextBox textBoxEmailAddressNormal;
@@ -159,7 +159,7 @@ namespace ChannelsAndFeeds
 			this.checkBoxEnableDisableMobile = new System.Windows.Forms.CheckBox();
 			this.buttonSendLinkToMobilePhoneViaEmail2Sms = new System.Windows.Forms.Button();
 			this.groupBoxPublishToNormalBrowser = new System.Windows.Forms.GroupBox();
-			this.buttonLoadMonitoringPictuers = new System.Windows.Forms.Button();
+			this.buttonLoadMonitoringFeeds = new System.Windows.Forms.Button();
 			this.listViewNormal = new System.Windows.Forms.ListView();
 			this.columnHeaderNo = new System.Windows.Forms.ColumnHeader();
 			this.columnHeaderChannel = new System.Windows.Forms.ColumnHeader();
@@ -286,7 +286,7 @@ namespace ChannelsAndFeeds
 			// groupBoxPublishToNormalBrowser
 			// 
 			this.groupBoxPublishToNormalBrowser.Anchor = ( (System.Windows.Forms.AnchorStyles) ( ( ( System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom ) | System.Windows.Forms.AnchorStyles.Left ) | System.Windows.Forms.AnchorStyles.Right ) );
-			this.groupBoxPublishToNormalBrowser.Controls.Add( this.buttonLoadMonitoringPictuers );
+			this.groupBoxPublishToNormalBrowser.Controls.Add( this.buttonLoadMonitoringFeeds );
 			this.groupBoxPublishToNormalBrowser.Controls.Add( this.listViewNormal );
 			this.groupBoxPublishToNormalBrowser.Controls.Add( this.buttonSendLinkToSomeComputerViaEmailNormal );
 			this.groupBoxPublishToNormalBrowser.Controls.Add( this.textBoxEmailAddressNormal );
@@ -300,19 +300,19 @@ namespace ChannelsAndFeeds
 			this.groupBoxPublishToNormalBrowser.Text = "Publish to Normal Browser";
 			this.toolTip.SetToolTip( this.groupBoxPublishToNormalBrowser, "Publish to normal browser this rss channel" );
 			// 
-			// buttonLoadMonitoringPictuers
+			// buttonLoadMonitoringFeeds
 			// 
-			this.buttonLoadMonitoringPictuers.Anchor = System.Windows.Forms.AnchorStyles.Top;
-			this.buttonLoadMonitoringPictuers.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.buttonLoadMonitoringPictuers.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.buttonLoadMonitoringPictuers.Location = new System.Drawing.Point( 8, 56 );
-			this.buttonLoadMonitoringPictuers.Name = "buttonLoadMonitoringPictuers";
-			this.buttonLoadMonitoringPictuers.RightToLeft = System.Windows.Forms.RightToLeft.No;
-			this.buttonLoadMonitoringPictuers.Size = new System.Drawing.Size( 104, 32 );
-			this.buttonLoadMonitoringPictuers.TabIndex = 1;
-			this.buttonLoadMonitoringPictuers.Text = "Load Monitoring Feeds";
-			this.toolTip.SetToolTip( this.buttonLoadMonitoringPictuers, "Load all created channels and feeds" );
-			this.buttonLoadMonitoringPictuers.Click += new System.EventHandler( this.buttonLoadMonitoringFeeds_Click );
+			this.buttonLoadMonitoringFeeds.Anchor = System.Windows.Forms.AnchorStyles.Top;
+			this.buttonLoadMonitoringFeeds.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.buttonLoadMonitoringFeeds.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonLoadMonitoringFeeds.Location = new System.Drawing.Point( 8, 56 );
+			this.buttonLoadMonitoringFeeds.Name = "buttonLoadMonitoringFeeds";
+			this.buttonLoadMonitoringFeeds.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.buttonLoadMonitoringFeeds.Size = new System.Drawing.Size( 104, 32 );
+			this.buttonLoadMonitoringFeeds.TabIndex = 1;
+			this.buttonLoadMonitoringFeeds.Text = "Load Monitoring Feeds";
+			this.toolTip.SetToolTip( this.buttonLoadMonitoringFeeds, "Load all created channels and feeds" );
+			this.buttonLoadMonitoringFeeds.Click += new System.EventHandler( this.buttonLoadMonitoringFeeds_Click );
 			// 
 			// listViewNormal
 			// 

@@ -40,7 +40,7 @@ namespace ChannelsAndFeeds.Tests
 				TabControl tabs = (TabControl)band.Controls[0];
 				tabs.SelectedIndex = 2;
 				Control page = tabs.TabPages[2];
-				Find<Button>(page, "buttonLoadMonitoringPictuers").PerformClick();
+				Find<Button>(page, "buttonLoadMonitoringFeeds").PerformClick();
 				ListView rows = Find<ListView>(page, "listViewNormal");
 				Assert.Equal(new[] { "c[Rss] #1", "c[Picture] #1", "c-p[Screen]", "c[MyRss]" }, rows.Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text));
 
