@@ -1180,7 +1180,7 @@ namespace ChannelsAndFeeds
 					{
 					// Rss.wml is built while Rss.xml is still open, from the same list. Its errors
 					// are caught inside that method.
-					this.listViewMobile_CreateAddRemoveModifyItems();
+					this.listViewNormal_CreateAddRemoveModifyMobileItems();
 					}
 
 				//Show every path
@@ -1332,17 +1332,17 @@ namespace ChannelsAndFeeds
 			// falls back to its URL.
 			string rssContent = "";
 
-			System.IO.StreamReader readRssWml = null;
+			System.IO.StreamReader readRss = null;
 
 			try
 				{
 				// The file is read as ISO-8859-1 to match the encoding named in its header.
-				readRssWml = new System.IO.StreamReader( getPaths.installedDirectory + @"WebServer\Rss.xml" ,
+				readRss = new System.IO.StreamReader( getPaths.installedDirectory + @"WebServer\Rss.xml" ,
 					Encoding.GetEncoding( "ISO-8859-1" ) );
 
-				rssContent = Uri.EscapeDataString( readRssWml.ReadToEnd() );
-				readRssWml.Close();
-				readRssWml = null;
+				rssContent = Uri.EscapeDataString( readRss.ReadToEnd() );
+				readRss.Close();
+				readRss = null;
 				// Escaped for the link; past what a command line holds (32767 characters) the
 				// body is the URL.
 				if ( rssContent.Length > 32000 )
@@ -1352,14 +1352,14 @@ namespace ChannelsAndFeeds
 				{
 				//Error :( Not found!
 				rssContent = this.ipWebServerAddress + "Rss.xml";
-				readRssWml = null;
+				readRss = null;
 				}
 
-			string mobileEmailAddress = this.textBoxEmailAddressNormal.Text;
+			string emailAddress = this.textBoxEmailAddressNormal.Text;
 
 			// The default mail program opens through the mailto handler. Nothing is sent without
 			// the user.
-			Process.Start( "mailto:" + mobileEmailAddress +
+			Process.Start( "mailto:" + emailAddress +
 				"?Subject=My Shared Monitoring Rss Channels at " +
 				System.DateTime.UtcNow.ToString( "r" ) +
 
@@ -1371,8 +1371,8 @@ namespace ChannelsAndFeeds
 			System.GC.Collect();
 			}
 
-		//Create listViewMobile :) Using wml Rss
-		private void listViewMobile_CreateAddRemoveModifyItems()
+		//Create Rss.wml from listViewNormal :) Using wml Rss
+		private void listViewNormal_CreateAddRemoveModifyMobileItems()
 			{
 			// This builds a WML card with a two-column table: one label row and one value row per
 			// field for each item.
@@ -1489,7 +1489,7 @@ namespace ChannelsAndFeeds
 			if ( this.checkBoxEnableDisableMobile.Checked == true )
 				{
 				//Create add / remove / modifi Items
-				listViewMobile_CreateAddRemoveModifyItems();
+				listViewNormal_CreateAddRemoveModifyMobileItems();
 				}
 			else
 				{
