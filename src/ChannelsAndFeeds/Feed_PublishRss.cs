@@ -449,8 +449,6 @@ namespace ChannelsAndFeeds
 
 			//item count :)
 			uint i = 1;
-			// cntChannels counts one for each channel source walked.
-			uint cntChannels = 1;
 
 			//Clear listViewNormal
 			this.listViewNormal.Items.Clear();
@@ -576,8 +574,6 @@ namespace ChannelsAndFeeds
 						i++;
 						}
 					}
-
-				cntChannels++;
 				}
 
 			//Picture feed
@@ -700,9 +696,6 @@ namespace ChannelsAndFeeds
 						i++;
 						}
 					}
-
-				//up the counter for next main new Channels :)
-				cntChannels++;
 				}
 
 			//PublishFiles Rss :)
@@ -827,9 +820,6 @@ namespace ChannelsAndFeeds
 							i++;
 							}
 						}
-
-					//up the counter for next main new Channels :)
-					cntChannels++;
 					}
 				}
 
@@ -943,9 +933,6 @@ namespace ChannelsAndFeeds
 
 						//up the ++i for next new Item :)
 						i++;
-
-						//up the counter for next main new Channels :)
-						cntChannels++;
 						}
 					}
 				}
@@ -1064,9 +1051,6 @@ namespace ChannelsAndFeeds
 							i++;
 							}
 						}
-
-					//up the counter for next main new Channels :)
-					cntChannels++;
 					}
 				}
 
