@@ -433,9 +433,9 @@ namespace ChannelsAndFeeds
                         catch
                         {                            
                             Win32Api.SHFILEINFO shfi = new Win32Api.SHFILEINFO();
-                            // SHGFI_ICON | SHGFI_SMALLICON ask the
-                            // shell for the small icon associated with the file, used when the
-                            // file is not a readable image.
+                            // SHGFI_ICON | SHGFI_SMALLICON ask the shell for the small icon
+                            // associated with the file, used when the file is not a readable
+                            // image.
                             Win32Api.SHGetFileInfo(getPaths.installedDirectory + @"WebServer\" + trimedFileName, 0,
                                     ref shfi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(shfi),
                                     Win32Api.SHGFI_ICON | Win32Api.SHGFI_SMALLICON);
